@@ -1,0 +1,9 @@
+namespace ixtador.external.impl
+{
+	/// <summary>
+	/// Callback that returns nothing, so a custom model can hand back results only by writing into
+	/// the matrix it is given.
+	/// </summary>
+	internal delegate void FnCalculateMatrix(Ixtador.Matrix matrix);
+
+}

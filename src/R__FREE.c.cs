@@ -1,0 +1,1924 @@
+#pragma warning disable 169, 649, 660, 661
+
+using System;
+using System.Diagnostics;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Threading;
+
+// Module1
+
+internal partial class Module1 {
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static int uninitialized;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static b.Progress.State firstInitState;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static bool moduleFlag;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static b.Progress.State secondInitState;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static int initialized;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static b.Progress.State thirdInitState;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static b.Progress.State fourthInitState;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static uint __exit_list_size_app_domain;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static unsafe delegate*<void>* __onexitend_app_domain;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static unsafe void* lockHandle;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static int lockRefCount;
+
+    [System.Runtime.InteropServices.DllImport("KERNEL32.dll", EntryPoint = "DecodePointer")]
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    [System.Security.SecurityCritical]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void* DecodePointer(void* Ptr);
+
+
+    [System.Runtime.InteropServices.DllImport("KERNEL32.dll", EntryPoint = "EncodePointer")]
+    [System.Runtime.ConstrainedExecution.ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    [System.Security.SecurityCritical]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void* EncodePointer(void* Ptr);
+
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe ixtador.external.Argument* ConstructArgument(ixtador.external.Argument* p0, ixtador.external.TypeID p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe ixtador.external.Signature* ConstructSignature(ixtador.external.Signature* p0, ixtador.external.Argument p1, ixtador.external.Argument p2, ixtador.external.Argument p3);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe ixtador.external.Argument* FetchSignatureArgument(ixtador.external.Signature* p0, ixtador.external.Argument* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe int GetSignatureArgumentCount(ixtador.external.Signature* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe ixtador.external.Argument* GetSignatureArgument(ixtador.external.Signature* p0, ixtador.external.Argument* p1, int p2);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe ixtador.external.impl.IMethodArgumentsImpl* GetMethodArgumentsImpl(ixtador.external.MethodArguments* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe ixtador.external.Method* ConstructMethod(ixtador.external.Method* p0, ixtador.external.impl.IMethodImpl* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe ixtador.external.impl.IMethodImpl* GetMethodImpl(ixtador.external.Method* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void ReleaseMethod(ixtador.external.Method* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe ixtador.external.Object* ConstructObject(ixtador.external.Object* p0, ixtador.external.impl.IObjectImpl* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe ixtador.external.impl.IObjectImpl* GetObjectImpl(ixtador.external.Object* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe uint GetStringLength(std.u* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void AssignStringRef(std.r* p0, std.u* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void AssignStringRefSize(std.r* p0, uint p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void DestroyComponentVector(gtl.ad* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe gtl.ab* ConstructMethodHandle(gtl.ab* p0, ixtador.external.Method* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void DestroyMethodHandle(gtl.ab* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe gtl.w* ConstructTypeHandle(gtl.w* p0, ixtador.external.Type* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void DestroyTypeHandle(gtl.w* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe gtl.w* AssignTypeHandle(gtl.w* p0, gtl.w* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe ixtador.external.Type* GetTypeHandleTarget(gtl.w* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe ixtador.external.Type* GetInvalidType();
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe char* LockStringBuffer(std.u* p0, uint p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe char* FindCharacter(char* p0, char* p1, char* p2);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void InitDouble(double* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void InitInt(int* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void InitUInt(uint* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe gtl.status* StatusErrorDouble(gtl.status* p0, std.u* p1, double* p2);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe gtl.status* StatusErrorInt(gtl.status* p0, std.u* p1, int* p2);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe std.u* FormatStringInt(std.u* p0, int* p1, std.u* p2);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static extern unsafe bool IsStringNotEmpty(std.u* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe gtl.status* StatusErrorFormat(gtl.status* p0, int* p1, std.u* p2, std.u* p3, std.u* p4, std.u* p5, std.u* p6);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe std.u* DeriveString(std.u* p0, std.u* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe gtl.status* StatusErrorFormat(gtl.status* p0, std.u* p1, std.u* p2, std.u* p3, std.u* p4, std.u* p5, std.u* p6);
+
+    [System.Runtime.InteropServices.DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe std.u* GetFpuExceptionText(std.u* p0, math.fpu.Exception* p1);
+
+    [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern uint GetFpuStatus();
+
+
+    [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static extern unsafe bool CheckFpuException(math.fpu.Exception* p0, uint p1);
+
+
+    [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.fpu.Exception* ConstructFpuException(math.fpu.Exception* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe std.u* ConstructString(std.u* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static extern unsafe bool IsStatusOk(gtl.status* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe gtl.status* MoveStatus(gtl.status* p0, gtl.status* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe gtl.handle_ref_counter* ConstructRefCounter(gtl.handle_ref_counter* p0);
+
+
+    [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void NativeDelete(void* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe char* GetStringChars(std.u* p0);
+
+    [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void* @new(uint p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe gtl.status* ConstructStatus(gtl.status* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void ClearStatus(gtl.status* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void DestroyString(std.u* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void DestroyContainer(std.aa* p0);
+
+    [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void delete(void* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe gtl.status* AssignStatus(gtl.status* p0, gtl.status* p1);
+
+    [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern uint SetFpuControl(uint p0);
+
+
+    [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern uint GetFpuControl();
+
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe std.bk* NewParamArray(uint p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void SetParamArrayItem(std.bk* p0, uint p1, DataParamType p2);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void DeleteParamArray(std.bk* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static extern unsafe bool IsMissingValue(double* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern void Undefine();
+
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void* NewDataArray(uint p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void DeleteDataArray(uint p0, void* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern void InitDataScalar();
+
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe double InitDataValue(void* p0, double p1, double p2, DataParamType p3);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void DestroyDataScalar(void* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe double GetDataArrayItem(void* p0, uint p1, DataParamType p2);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void* OpenData(std.u* p0, uint p1, uint p2);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void SetDataArrayItem(void* p0, uint p1, DataParamType p2, double p3);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void* NewDataMatrix(DataParamType p0, std.bk* p1, uint p2);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern uint as_unsigned(int p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern int GetNativeCount();
+
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.bo* InitBo(math.bo* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.bp* InitBp(math.bp* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.bq* InitBq(math.bq* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.br* InitBr(math.br* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.bs* InitBs(math.bs* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.bt* InitBt(math.bt* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.bu* InitBu(math.bu* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.bv* InitBv(math.bv* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.bw* InitBw(math.bw* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.bx* InitBx(math.bx* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.bz* InitBz(math.bz* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.ca* InitCa(math.ca* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.cb* InitCb(math.cb* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.cc* InitCc(math.cc* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.cd* InitCd(math.cd* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.ce* InitCe(math.ce* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.cf* InitCf(math.cf* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.cg* InitCg(math.cg* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.ch* InitCh(math.ch* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.ci* InitCi(math.ci* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.cj* InitCj(math.cj* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.ck* InitCk(math.ck* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.cl* InitCl(math.cl* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.cm* InitCm(math.cm* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.cn* InitCn(math.cn* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.co* InitCo(math.co* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe math.cp* InitCp(math.cp* p0, double* p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe std.u* ConcatStrings(std.u* p0, std.u* p1, std.u* p2);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void ReleaseThreadState(sys.thread.da* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe SetupExternalDocumentAccess* ConstructSetupExternalDocumentAccess(SetupExternalDocumentAccess* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe sys.thread.da* InitThreadState(sys.thread.da* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void* NewNativeArray1(uint p0);
+
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void* NewNativeArray2(uint p0);
+
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void* NewNativeArray3(uint p0);
+
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void* NewNativeArray4(uint p0);
+
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern double MissingDouble();
+
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void* NewNativeArray5(uint p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
+    internal static extern unsafe bool ValuesEqual(double* p0, double* p1, double* p2);
+
+    [System.Runtime.InteropServices.DllImport("EG.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void MpC(double* p0, double p1, int p2, int p3);
+
+
+    [System.Runtime.InteropServices.DllImport("EG.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void MxC(double* p0, double p1, int p2, int p3);
+
+    [System.Runtime.InteropServices.DllImport("EG.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe double fVxV2C(double* p0, double* p1, int p2);
+
+    [System.Runtime.InteropServices.DllImport("EG.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void VxV2M(double* p0, double* p1, double* p2, int p3);
+
+
+    [System.Runtime.InteropServices.DllImport("EG.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void MtM(double* p0, double* p1, int p2, int p3);
+
+
+    [System.Runtime.InteropServices.DllImport("EG.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void MmM(double* p0, double* p1, int p2, int p3);
+
+    [System.Runtime.InteropServices.DllImport("EG.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void MpM(double* p0, double* p1, int p2, int p3);
+
+
+    [System.Runtime.InteropServices.DllImport("EG.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void MxM(double* p0, double* p1, double* p2, int p3, int p4, int p5);
+
+
+    [System.Runtime.InteropServices.DllImport("EG.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void NULLM(double* p0, int p1, int p2);
+
+    [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void free(void* p0);
+
+    [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void* malloc(uint p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe std.u* ConstructString(std.u* p0, char* p1);
+
+    [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe std.locale.id* ConstructLocaleId(std.locale.id* p0, uint p1);
+
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe std._Generic_error_category* ConstructGenericErrorCategory(std._Generic_error_category* p0);
+
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void DestroyGenericErrorCategory(std._Generic_error_category* p0);
+
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe std._Iostream_error_category* ConstructIostreamErrorCategory(std._Iostream_error_category* p0);
+
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void DestroyIostreamErrorCategory(std._Iostream_error_category* p0);
+
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe std._System_error_category* ConstructSystemErrorCategory(std._System_error_category* p0);
+
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void DestroySystemErrorCategory(std._System_error_category* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe std._Ignore* ConstructIgnore(std._Ignore* p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern uint GetNativeValue();
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe GID* ConstructGid(GID* p0, uint p1);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe std.aa* SwapContainer(std.aa* p0, std.aa* p1);
+
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe void* _getFiberPtrId();
+
+    [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern void _amsg_exit(int p0);
+
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern void __security_init_cookie();
+
+    [System.Runtime.InteropServices.DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern void Sleep(uint p0);
+
+    [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern void _cexit();
+
+    [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
+
+    [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
+    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
+    [System.Security.SuppressUnmanagedCodeSecurity]
+    internal static extern void terminate();
+
+
+    /// <summary>
+    /// Builds a managed string from the native character buffer using the stored length. Because of
+    /// this, embedded null characters are kept rather than ending the copy.
+    /// </summary>
+    internal static unsafe string as_String(std.u* value) {
+        return new string(GetStringChars(value), 0, (int)GetStringLength(value));
+    }
+
+    /// <summary>
+    /// Maps a managed parameter type to its native type code. Exact matches are checked in order,
+    /// and any type not listed maps to Invalid.
+    /// </summary>
+    internal static ixtador.external.TypeID GetTypeId(System.Type pType) {
+        if (pType.Equals(typeof(double)))
+            return ixtador.external.TypeID.Double;
+        if (pType.Equals(typeof(void)))
+            return ixtador.external.TypeID.Void;
+        if (pType.Equals(typeof(uint)))
+            return ixtador.external.TypeID.UInt;
+        if (pType.Equals(typeof(int)))
+            return ixtador.external.TypeID.Int;
+        if (pType.Equals(typeof(string)))
+            return ixtador.external.TypeID.String;
+        if (pType.Equals(typeof(Ixtador.Matrix)))
+            return ixtador.external.TypeID.Matrix;
+        // Stresses is recognised only as a by-ref parameter. The test compares type codes, not
+        // types, so any by-ref type whose type code equals that of Ixtador.Stresses also maps here.
+        if ((pType.IsByRef) && (System.Type.GetTypeCode( pType ) == System.Type.GetTypeCode( typeof(Ixtador.Stresses ) )))
+            return ixtador.external.TypeID.Stresses;
+
+        return ixtador.external.TypeID.Invalid;
+    }
+
+    internal static System.Reflection.BindingFlags GetPublicInstanceFlags() {
+        return (System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance);
+    }
+
+    /// <summary>
+    /// Saves the current FPU control word into the first 4 bytes of the scope object. Nothing here
+    /// restores it.
+    /// </summary>
+    internal static unsafe ixtador.external.ScopedFPUException* InitScopedFpuException(ixtador.external.ScopedFPUException* self) {
+        *(int*)self = (int)GetFpuControl();
+        return self;
+    }
+
+    /// <summary>
+    /// Allocates 12 bytes for the native object and constructs it through rv. The finally block
+    /// releases the memory when construction throws, so no half-built allocation leaks. A null
+    /// allocation returns null without constructing.
+    /// </summary>
+    internal static unsafe ixtador.external.impl.IMethodArgumentsImpl* CreateMethodArgumentsImpl_() {
+        ixtador.external.impl.MethodArgumentsImpl* instance;
+        bool constructed;
+        instance = (ixtador.external.impl.MethodArgumentsImpl*)@new(12U);
+        constructed = false;
+        ixtador.external.impl.MethodArgumentsImpl* result;
+        try {
+            if (instance != null) {
+                result = rv(instance);
+            }
+            else {
+                result = null;
+            }
+            constructed = true;
+        }
+        finally {
+            if (!(constructed)) {
+                delete((void*)instance);
+            }
+        }
+        return (ixtador.external.impl.IMethodArgumentsImpl*)result;
+    }
+
+    /// <summary>
+    /// The type handle sits at offset 4 inside the object, after its first 4 bytes.
+    /// </summary>
+    internal static unsafe ixtador.external.Type* GetObjectType(ixtador.external.impl.ObjectImpl* self) {
+        return GetTypeHandleTarget((gtl.w*)((nint)self + 4));
+    }
+
+    /// <summary>
+    /// Uses the same allocate-construct-release-on-throw pattern, here with st as the constructor.
+    /// </summary>
+    internal static unsafe ixtador.external.impl.ICalculateMatrixImpl* CreateCalculateMatrixImpl_() {
+        ixtador.external.impl.CalculateMatrixImpl* instance;
+        bool constructed;
+        instance = (ixtador.external.impl.CalculateMatrixImpl*)@new(12U);
+        constructed = false;
+        ixtador.external.impl.CalculateMatrixImpl* result;
+        try {
+            if (instance != null) {
+                result = st(instance);
+            }
+            else {
+                result = null;
+            }
+            constructed = true;
+        }
+        finally {
+            if (!(constructed)) {
+                delete((void*)instance);
+            }
+        }
+        return (ixtador.external.impl.ICalculateMatrixImpl*)result;
+    }
+
+    /// <summary>
+    /// Reports whether a delegate is currently stored in the root at offset 4. A root created with
+    /// a null target reports false until a delegate is set.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasCalculateMatrixFunctor(ixtador.external.impl.CalculateMatrixImpl* self) {
+        return (GetCalculateMatrixRoot((ai*)((nint)self + 4)) != null);
+    }
+
+    /// <summary>
+    /// Uses the same allocate-construct-release-on-throw pattern, here with ta as the constructor.
+    /// </summary>
+    internal static unsafe ixtador.external.impl.IUpdateStressesImpl* CreateUpdateStressesImpl_() {
+        ixtador.external.impl.UpdateStressesImpl* instance;
+        bool constructed;
+        instance = (ixtador.external.impl.UpdateStressesImpl*)@new(12U);
+        constructed = false;
+        ixtador.external.impl.UpdateStressesImpl* result;
+        try {
+            if (instance != null) {
+                result = ta(instance);
+            }
+            else {
+                result = null;
+            }
+            constructed = true;
+        }
+        finally {
+            if (!(constructed)) {
+                delete((void*)instance);
+            }
+        }
+        return (ixtador.external.impl.IUpdateStressesImpl*)result;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasUpdateStressesFunctor(ixtador.external.impl.UpdateStressesImpl* self) {
+        return (GetUpdateStressesRoot((ak*)((nint)self + 4)) != null);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool HasCalculateFunctor(ixtador.external.impl.DelegateFunctorImpl* self) {
+        return (GetCalculateRoot((al*)((nint)self + 4)) != null);
+    }
+
+    /// <summary>
+    /// Each root stores a GCHandle in the first 4 bytes of native memory so native code can refer
+    /// to a managed object. The handle is created with a null target and filled later by the
+    /// matching Set method. The int cast assumes 32-bit pointers.
+    /// </summary>
+    [SecuritySafeCritical]
+    [DebuggerStepThrough]
+    internal static unsafe ae* CreateObjectRoot(ae* self) {
+        IntPtr intPtr;
+        intPtr = (nint)GCHandle.Alloc((object)(null));
+        *(int*)self = (int)intPtr.ToPointer();
+        return self;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void FreeObjectRoot(ae* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        gcHandle.Free();
+        *(int*)self = 0;
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe ae* SetObjectRoot(ae* self, object value) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        gcHandle.Target = (object)value;
+        return self;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe object GetObjectRoot(ae* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        return gcHandle.Target;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe object GetObjectRootConst(ae* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        return gcHandle.Target;
+    }
+
+    [SecuritySafeCritical]
+    [DebuggerStepThrough]
+    internal static unsafe af* CreateArrayRoot(af* self) {
+        IntPtr intPtr;
+        intPtr = (nint)GCHandle.Alloc((object)(null));
+        *(int*)self = (int)intPtr.ToPointer();
+        return self;
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe void FreeArrayRoot(af* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        gcHandle.Free();
+        *(int*)self = 0;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe af* SetArrayRoot(af* self, object[] value) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        gcHandle.Target = (object)value;
+        return self;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe object[] GetArrayRoot(af* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        return (object[])gcHandle.Target;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe object[] GetArrayRootConst(af* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        return (object[])gcHandle.Target;
+    }
+
+    [SecuritySafeCritical]
+    [DebuggerStepThrough]
+    internal static unsafe ag* CreateMethodRoot(ag* self) {
+        IntPtr intPtr;
+        intPtr = (nint)GCHandle.Alloc((object)(null));
+        *(int*)self = (int)intPtr.ToPointer();
+        return self;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void FreeMethodRoot(ag* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        gcHandle.Free();
+        *(int*)self = 0;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe ag* SetMethodRoot(ag* self, MethodInfo value) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        gcHandle.Target = (object)value;
+        return self;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe MethodInfo GetMethodRoot(ag* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        return (MethodInfo)gcHandle.Target;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe MethodInfo GetMethodRootConst(ag* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        return (MethodInfo)gcHandle.Target;
+    }
+
+    [DebuggerStepThrough]
+    [SecuritySafeCritical]
+    internal static unsafe ah* CreateTypeRoot(ah* self) {
+        IntPtr intPtr;
+        intPtr = (nint)GCHandle.Alloc((object)(null));
+        *(int*)self = (int)intPtr.ToPointer();
+        return self;
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe void FreeTypeRoot(ah* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        gcHandle.Free();
+        *(int*)self = 0;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe ah* SetTypeRoot(ah* self, Type value) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        gcHandle.Target = (object)value;
+        return self;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe Type GetTypeRoot(ah* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        return (Type)gcHandle.Target;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe Type GetTypeRootConst(ah* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        return (Type)gcHandle.Target;
+    }
+
+    [DebuggerStepThrough]
+    [SecuritySafeCritical]
+    internal static unsafe ai* CreateCalculateMatrixRoot(ai* self) {
+        IntPtr intPtr;
+        intPtr = (nint)GCHandle.Alloc((object)(null));
+        *(int*)self = (int)intPtr.ToPointer();
+        return self;
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe void FreeCalculateMatrixRoot(ai* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        gcHandle.Free();
+        *(int*)self = 0;
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe ai* SetCalculateMatrixRoot(ai* self, ixtador.external.impl.FnCalculateMatrix value) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        gcHandle.Target = (object)value;
+        return self;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe ixtador.external.impl.FnCalculateMatrix GetCalculateMatrixRoot(ai* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        return (ixtador.external.impl.FnCalculateMatrix)gcHandle.Target;
+    }
+
+    [DebuggerStepThrough]
+    [SecuritySafeCritical]
+    internal static unsafe aj* CreateMatrixRoot(aj* self) {
+        IntPtr intPtr;
+        intPtr = (nint)GCHandle.Alloc((object)(null));
+        *(int*)self = (int)intPtr.ToPointer();
+        return self;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void FreeMatrixRoot(aj* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        gcHandle.Free();
+        *(int*)self = 0;
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe aj* SetMatrixRoot(aj* self, Ixtador.Matrix value) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        gcHandle.Target = (object)value;
+        return self;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe Ixtador.Matrix GetMatrixRoot(aj* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        return (Ixtador.Matrix)gcHandle.Target;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe Ixtador.Matrix GetMatrixRootConst(aj* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        return (Ixtador.Matrix)gcHandle.Target;
+    }
+
+    [SecuritySafeCritical]
+    [DebuggerStepThrough]
+    internal static unsafe ak* CreateUpdateStressesRoot(ak* self) {
+        IntPtr intPtr;
+        intPtr = (nint)GCHandle.Alloc((object)(null));
+        *(int*)self = (int)intPtr.ToPointer();
+        return self;
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe void FreeUpdateStressesRoot(ak* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        gcHandle.Free();
+        *(int*)self = 0;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe ak* SetUpdateStressesRoot(ak* self, ixtador.external.impl.FnUpdateStresses value) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        gcHandle.Target = (object)value;
+        return self;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe ixtador.external.impl.FnUpdateStresses GetUpdateStressesRoot(ak* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        return (ixtador.external.impl.FnUpdateStresses)gcHandle.Target;
+    }
+
+    [DebuggerStepThrough]
+    [SecuritySafeCritical]
+    internal static unsafe al* CreateCalculateRoot(al* self) {
+        IntPtr intPtr;
+        intPtr = (nint)GCHandle.Alloc((object)(null));
+        *(int*)self = (int)intPtr.ToPointer();
+        return self;
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe void FreeCalculateRoot(al* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        gcHandle.Free();
+        *(int*)self = 0;
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe al* SetCalculateRoot(al* self, ixtador.external.impl.FnCalculate value) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        gcHandle.Target = (object)value;
+        return self;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe ixtador.external.impl.FnCalculate GetCalculateRoot(al* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        return (ixtador.external.impl.FnCalculate)gcHandle.Target;
+    }
+
+    /// <summary>
+    /// Runs the release step. Native memory is deleted only when bit 0 of flags is set, which lets
+    /// the same routine serve both destruction in place and destruction of a heap object.
+    /// </summary>
+    internal static unsafe void* DeleteMethod(ixtador.external.Method* self, uint flags) {
+        ReleaseMethod(self);
+        if ((flags & 1U) != (0U)) {
+            delete((void*)self);
+        }
+        return self;
+    }
+
+    /// <summary>
+    /// Uses the same flag convention: bit 0 set means the memory is deleted after ux runs.
+    /// </summary>
+    internal static unsafe void* DeleteType(ixtador.external.Type* self, uint flags) {
+        ux(self);
+        if ((flags & 1U) != (0U)) {
+            delete((void*)self);
+        }
+        return self;
+    }
+
+    /// <summary>
+    /// Unboxes the rooted object. The target must be a boxed double, otherwise the cast throws
+    /// InvalidCastException.
+    /// </summary>
+    internal static unsafe double GetRootDouble(ae* gcr) {
+        double extractedValue;
+        extractedValue = (double)GetObjectRoot(gcr);
+        return extractedValue;
+    }
+
+    /// <summary>
+    /// The target must be a boxed int, otherwise the cast throws.
+    /// </summary>
+    internal static unsafe int GetRootInt(ae* gcr) {
+        return (int)GetObjectRoot(gcr);
+    }
+
+    internal static unsafe void DestroyFormatView(str.fmt.am* self) {
+        DestroyContainer((std.aa*)self);
+    }
+
+    internal static unsafe void DestroyFormatString(str.fmt.an* self) {
+        DestroyString((std.u*)self);
+    }
+
+    /// <summary>
+    /// Uses the same flag convention for native strings.
+    /// </summary>
+    internal static unsafe void* DeleteString(std.u* self, uint flags) {
+        DestroyString(self);
+        if ((flags & 1U) != (0U)) {
+            delete((void*)self);
+        }
+        return self;
+    }
+
+    internal static unsafe gtl.not_copyable* InitNotCopyable(gtl.not_copyable* self) {
+        return self;
+    }
+
+    /// <summary>
+    /// Each limit is the native count minus 1 or 2, stored as uint. A native count below the
+    /// subtracted amount wraps to a very large value.
+    /// </summary>
+    internal static void InitLimitA() {
+        hn = (uint)(GetNativeCount() - 1);
+    }
+
+    internal static void InitLimitB() {
+        hl = (uint)(GetNativeCount() - 2);
+    }
+
+    internal static void InitLimitC() {
+        hj = (uint)(GetNativeCount() - 2);
+    }
+
+    internal static unsafe void* ToPointer(IntPtr mem) {
+        return mem.ToPointer();
+    }
+
+    /// <summary>
+    /// Copies managed parameter types into a new native parameter array of the same length. An
+    /// empty input array yields an empty native array, and the loop body never runs.
+    /// </summary>
+    internal static unsafe std.bk* CreateParamArray(Ixtador.DataParamType[] @params) {
+        uint dataParamIndex;
+        std.bk* localParamArray;
+        localParamArray = NewParamArray((uint)@params.GetLength(0));
+        dataParamIndex = 0U;
+        // The check before the do-while stops the first iteration from indexing an empty array.
+        if (dataParamIndex < as_unsigned(@params.GetLength(0))) {
+            do {
+                SetParamArrayItem(localParamArray, dataParamIndex, (DataParamType)@params[(int)dataParamIndex]);
+                dataParamIndex = dataParamIndex + 1;
+            } while ((dataParamIndex < as_unsigned(@params.GetLength(0))));
+        }
+        return localParamArray;
+    }
+
+    internal static void InitLimitD() {
+        nm = (uint)(GetNativeCount() - 1);
+    }
+
+    internal static void InitLimitE() {
+        nk = (uint)(GetNativeCount() - 2);
+    }
+
+    internal static void InitLimitF() {
+        ni = (uint)(GetNativeCount() - 2);
+    }
+
+    /// <summary>
+    /// Allocates one block laid out as a 16-byte header followed by the data: row count at offset
+    /// 0, column count at offset 4, and the data address at offset 8 pointing to offset 16.
+    /// Example: a 3x4 matrix allocates 12*8 + 16 = 112 bytes. The size is computed in 32-bit int
+    /// arithmetic, so a large rows*cols product can overflow before the cast. On allocation
+    /// failure, IntPtr.Zero is returned and no header is written.
+    /// </summary>
+    internal static unsafe nint AllocMatrixData(int nRow, int nCol) {
+        Ixtador.MatrixData* matData;
+        nint mem;
+        matData = (Ixtador.MatrixData*)malloc((uint)((nRow * nCol) * 8 + 16));
+        if (matData != null) {
+            *(int*)matData = nRow;
+            *(int*)(((nint)matData) + 4) = nCol;
+            *(int*)(((nint)matData) + 8) = (int)((nint)matData + 16);
+        }
+        mem = new IntPtr((void*)matData);
+        return mem;
+    }
+
+    /// <summary>
+    /// Frees the block and zeroes the caller's handle, so the same variable cannot be freed twice
+    /// by mistake.
+    /// </summary>
+    internal static unsafe void FreeMatrixData(ref nint mem) {
+        free((void*)mem);
+        nint intPtrValue = new nint();
+        mem = intPtrValue;
+    }
+
+    internal static unsafe int GetMatrixElementCount(ref IntPtr mem) {
+        Ixtador.MatrixData* memCount;
+        memCount = (Ixtador.MatrixData*)(mem.ToPointer());
+        // Returns columns times rows from the header. Example: 3x4 gives 12. The pointer must
+        // refer to a block laid out by AllocMatrixData.
+        return (int)(*(int*)(((nint)mem.ToPointer()) + 4) * *(int*)(memCount));
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static unsafe bool MatrixDataEquals(ref IntPtr lhs_mem, ref IntPtr rhs_mem) {
+        Ixtador.MatrixData* lhsMatData;
+        Ixtador.MatrixData* rhsMatData;
+        int arraySize;
+        double* lhsVals;
+        lhsMatData = (Ixtador.MatrixData*)(lhs_mem.ToPointer());
+        rhsMatData = (Ixtador.MatrixData*)(rhs_mem.ToPointer());
+        if (*(int*)(lhsMatData) == *(int*)(rhsMatData) && *(int*)(((nint)lhsMatData) + 4) == *(int*)(((nint)rhsMatData) + 4)) {
+            // The byte length of the left data covers elements times 8 bytes per double. Example:
+            // 2x3 gives 48 bytes, so the end pointer is begin plus 48.
+            arraySize = (int)((uint)GetMatrixElementCount(ref lhs_mem) * 8U);
+            lhsVals = (double*)*(int*)(((nint)lhsMatData) + 8);
+            return (ValuesEqual(lhsVals, (double*)((byte*)lhsVals + arraySize), (double*)(*(int*)(((nint)rhsMatData) + 8))));
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// Returns the element count of a row vector (1xN gives N) or a column vector (Nx1 gives N),
+    /// and -1 for any other shape. A 1x1 matrix takes the first branch and returns 1.
+    /// </summary>
+    internal static unsafe int GetVectorLength(ref IntPtr mem) {
+        Ixtador.MatrixData* matData;
+        matData = (Ixtador.MatrixData*)(mem.ToPointer());
+        if (*(int*)(matData) == 1) {
+            return *(int*)(((nint)mem.ToPointer()) + 4);
+        }
+        else if (*(int*)(((nint)mem.ToPointer()) + 4) == 1) {
+            return *(int*)(matData);
+        }
+        return -1;
+    }
+
+    /// <summary>
+    /// Returns true when no DllMain reason has been recorded (uint.MaxValue), or when the recorded
+    /// reason is neither 0 nor 1. Only during reasons 0 and 1 is it unsafe to run managed start-up.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsOutsideDllMain() {
+        // uint.MaxValue marks that no DllMain reason has been recorded.
+        if (__native_dllmain_reason == uint.MaxValue) {
+            return true;
+        }
+        else {
+            return __native_dllmain_reason != 1U && __native_dllmain_reason != 0U;
+        }
+    }
+
+    internal static void ThrowNestedModuleLoadException(System.Exception innerException, System.Exception nestedException) {
+        throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+    }
+
+    internal static void ThrowModuleLoadException(string errorMessage) {
+        throw new b.ModuleLoadException(errorMessage);
+    }
+
+    internal static void ThrowModuleLoadException(string errorMessage, System.Exception innerException) {
+        throw new b.ModuleLoadException(errorMessage, innerException);
+    }
+
+    internal static void RegisterUninitializer(System.EventHandler handler) {
+        b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+    }
+
+    /// <summary>
+    /// Rebuilds a Guid field by field from the native layout: a 4-byte value, two 2-byte values,
+    /// then 8 single bytes.
+    /// </summary>
+    [SecuritySafeCritical]
+    internal static unsafe Guid ToGuid(_GUID* guid) {
+        Guid result;
+        byte* bytes = (byte*)guid;
+        result = new System.Guid(*(uint*)bytes, *(ushort*)(bytes + 4), *(ushort*)(bytes + 6), bytes[8], bytes[9], bytes[10], bytes[11], bytes[12], bytes[13], bytes[14], bytes[15]);
+        return result;
+    }
+
+    /// <summary>
+    /// A no-op callback that returns 0. The KeepAlive call on a boxed constant has no effect on any
+    /// module object.
+    /// </summary>
+    [SecuritySafeCritical]
+    internal static unsafe int KeepAliveCallback(void* cookie) {
+        GC.KeepAlive((object)(int.MaxValue));
+        return 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    [SecuritySafeCritical]
+    internal static bool IsInitializationNeeded() {
+        byte expr;
+        if ((yl() && !qq) || (ym() && !qs && __native_startup_state == __enative_startup_state.__eUninitialized)) {
+            expr = 1;
+        }
+        else {
+            expr = 0;
+        }
+        return expr != 0;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool IsProcessInitialized() {
+        return qr;
+    }
+
+    internal static void ResetInitialized() {
+        initialized = 0;
+    }
+
+    internal static void ResetUninitialized() {
+        uninitialized = 0;
+    }
+
+    internal static void ResetModuleFlag() {
+        moduleFlag = false;
+    }
+
+    internal static void ResetThirdInitState() {
+        thirdInitState = b.Progress.State.NotStarted;
+    }
+
+    internal static void ResetSecondInitState() {
+        secondInitState = b.Progress.State.NotStarted;
+    }
+
+    internal static void ResetFourthInitState() {
+        fourthInitState = b.Progress.State.NotStarted;
+    }
+
+    internal static void ResetFirstInitState() {
+        firstInitState = b.Progress.State.NotStarted;
+    }
+
+    [SecurityCritical]
+    internal static unsafe void InitializeDefaultDomain(b.LanguageSupport* self) {
+        SetMessageRoot((dc*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        yp();
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe void InitializeUninitializer(b.LanguageSupport* self) {
+        SetMessageRoot((dc*)self, "The C++ module failed to load during registration for the unload events.\n");
+        RegisterUninitializer(new System.EventHandler(DomainUnload));
+    }
+
+    [SecurityCritical]
+    internal static void RunAppExitCallback() {
+        _app_exit_callback();
+    }
+
+    /// <summary>
+    /// Runs the exit callbacks, then clears qq. The native runtime is shut down through _cexit only
+    /// when qw is set, after which the start-up state is reset so a later load can initialize
+    /// again. qs is always cleared.
+    /// </summary>
+    [SecurityCritical]
+    internal static unsafe int ExitCallback(void* cookie) {
+        _exit_callback();
+        qq = false;
+        if (qw) {
+            _cexit();
+            __native_startup_state = __enative_startup_state.__eUninitialized;
+            qw = false;
+        }
+        qs = false;
+        return 0;
+    }
+
+    /// <summary>
+    /// Runs at most once per module. The Exchange on uninitialized ensures that only the first
+    /// unload call past the initialized check does the work. Only the call that brings the shared
+    /// count qt to zero runs zg.
+    /// </summary>
+    [ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    [PrePrepareMethod]
+    [SecurityCritical]
+    internal static void DomainUnload(object source, System.EventArgs arguments) {
+        bool lastModuleToExit;
+        // The initialized check skips the unload work for a module that never finished start-up.
+        if (initialized != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0) {
+            lastModuleToExit = (Interlocked.Decrement(ref qt) == 0);
+            RunAppExitCallback();
+            if (lastModuleToExit) {
+                zg();
+            }
+        }
+    }
+
+    /// <summary>
+    /// Undoes the count taken in Initialize after a failed load. Any exception thrown here is
+    /// wrapped together with the original one, so the first cause is not lost.
+    /// </summary>
+    [ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe void Cleanup(b.LanguageSupport* self, System.Exception innerException) {
+        bool lastModuleToExit;
+        try {
+            lastModuleToExit = (Interlocked.Decrement(ref qt) == 0);
+            RunAppExitCallback();
+            if (lastModuleToExit) {
+                zg();
+            }
+        }
+        catch (System.Exception ex) {
+            ThrowNestedModuleLoadException(innerException, ex);
+        }
+        catch {
+            ThrowNestedModuleLoadException(innerException, null);
+        }
+    }
+
+    [SecurityCritical]
+    internal static unsafe b.LanguageSupport* ConstructLanguageSupport(b.LanguageSupport* self) {
+        CreateMessageRoot((dc*)self);
+        return self;
+    }
+
+    [SecurityCritical]
+    internal static unsafe void DestroyLanguageSupport(b.LanguageSupport* self) {
+        FreeMessageRoot((dc*)self);
+    }
+
+    /// <summary>
+    /// The count qt is raised inside an empty try with the work in its finally. This is a
+    /// constrained region, so the increment and the flag cannot be split by a thread abort. The
+    /// flag tells the catch handlers whether Cleanup must undo the increment.
+    /// </summary>
+    [ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe void Initialize(b.LanguageSupport* self) {
+        bool moduleUninitializerCreated;
+        moduleUninitializerCreated = false;
+        RuntimeHelpers.PrepareConstrainedRegions();
+        try {
+            // Each start-up phase overwrites this message, so the thrown ModuleLoadException names
+            // the phase that failed.
+            SetMessageRoot((dc*)self, "The C++ module failed to load.\n");
+            RuntimeHelpers.PrepareConstrainedRegions();
+            try {
+
+            }
+            finally {
+                Interlocked.Increment(ref qt);
+                moduleUninitializerCreated = true;
+            }
+            zd(self);
+        }
+        catch (System.Exception ex) {
+            if (moduleUninitializerCreated) {
+                Cleanup(self, ex);
+            }
+            // Always rethrows as ModuleLoadException after cleanup; start-up never fails silently.
+            ThrowModuleLoadException(GetMessageRoot((dc*)self), ex);
+        }
+        catch {
+            if (moduleUninitializerCreated) {
+                Cleanup(self, null);
+            }
+            ThrowModuleLoadException(GetMessageRoot((dc*)self), null);
+        }
+    }
+
+    [DebuggerStepThrough]
+    [SecuritySafeCritical]
+    internal static unsafe dc* CreateMessageRoot(dc* self) {
+        IntPtr intPtr;
+        intPtr = (nint)GCHandle.Alloc((object)(null));
+        *(int*)self = (int)intPtr.ToPointer();
+        return self;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void FreeMessageRoot(dc* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        gcHandle.Free();
+        *(int*)self = 0;
+    }
+
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe dc* SetMessageRoot(dc* self, string value) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        gcHandle.Target = (object)value;
+        return self;
+    }
+
+    [SecuritySafeCritical]
+    internal static unsafe string GetMessageRoot(dc* self) {
+        nint intPtrVal;
+        GCHandle gcHandle;
+        intPtrVal = new IntPtr(*(int*)self);
+        gcHandle = (GCHandle)intPtrVal;
+        return (string)gcHandle.Target;
+    }
+
+    /// <summary>
+    /// Returns the handle as a boxed GCHandle, or null when none is stored.
+    /// </summary>
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe ValueType GetLockObject() {
+        IntPtr intPtrVal;
+        GCHandle gcHandle;
+        if (lockHandle != null) {
+            intPtrVal = new IntPtr(lockHandle);
+            gcHandle = GCHandle.FromIntPtr(intPtrVal);
+            return gcHandle;
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// The stored handle is cleared before zt stores the new lock object, so no earlier handle
+    /// stays reachable from this field.
+    /// </summary>
+    [SecurityCritical]
+    [DebuggerStepThrough]
+    internal static unsafe void SetLockObject(object value) {
+        lockHandle = null;
+        zt(value);
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    [DebuggerStepThrough]
+    [SecuritySafeCritical]
+    internal static bool IsLockCreated() {
+        byte expr;
+        if (zu() == null) {
+            expr = 0;
+        }
+        else {
+            expr = 1;
+        }
+        return expr != 0;
+    }
+
+    /// <summary>
+    /// The lock object is created on first use, with the count reset to 0. Each InitLock call adds
+    /// one reference, and TermLock calls must match them.
+    /// </summary>
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static void AddLockReference() {
+        if (!(IsLockCreated())) {
+            SetLockObject(new object());
+            lockRefCount = 0;
+        }
+        lockRefCount = lockRefCount + 1;
+    }
+
+    /// <summary>
+    /// Only the release that brings the count to zero calls zv. An unmatched extra release would
+    /// take the count below zero and never reach zero again.
+    /// </summary>
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static void ReleaseLockReference() {
+        lockRefCount = lockRefCount - 1;
+        if (lockRefCount == 0) {
+            zv();
+        }
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static void EnterLock() {
+        Monitor.Enter(zu());
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static void ExitLock() {
+        Monitor.Exit(zu());
+    }
+
+    /// <summary>
+    /// Enters the monitor only when a lock object exists, and reports whether it did. Callers must
+    /// call TryExitLock only after a true result.
+    /// </summary>
+    [return: MarshalAs(UnmanagedType.U1)]
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static bool TryEnterLock() {
+        bool locked;
+        locked = false;
+        if (IsLockCreated()) {
+            EnterLock();
+            locked = true;
+        }
+        return locked;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static bool TryExitLock() {
+        bool unlocked;
+        unlocked = false;
+        if (IsLockCreated()) {
+            ExitLock();
+            unlocked = true;
+        }
+        return unlocked;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static bool InitLock() {
+        AddLockReference();
+        return IsLockCreated();
+    }
+
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static void TermLock() {
+        ReleaseLockReference();
+    }
+
+    /// <summary>
+    /// Appends func to an exit-callback table and returns 0 once it is stored; returns -1 when func
+    /// is null, when the lock is not created, or when growth fails with OutOfMemoryException. The
+    /// begin and end pointers are kept encoded and are decoded here, then re-encoded after the
+    /// append.
+    /// </summary>
+    [SecurityCritical]
+    internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e) {
+        const bool lockTaken = true;
+        delegate*<void>* exitBegin;
+        delegate*<void>* exitEnd;
+        int bytesInUse;
+        uint currentBytes;
+        uint growBytes;
+        uint currentSize;
+        uint growSize;
+        IntPtr newBlock;
+        delegate*<void> registered = null;
+        if (func == null) {
+            return -1;
+        }
+        // A missing lock object makes TryEnterLock return false. Registration then fails with -1
+        // instead of touching the table unlocked.
+        if (TryEnterLock() == lockTaken) {
+            try {
+                try {
+                    exitBegin = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
+                    exitEnd = (delegate*<void>*)DecodePointer(*__ponexitend_e);
+                    bytesInUse = (int)((nint)exitEnd - (nint)exitBegin);
+                    // The table is full when the slots in use reach capacity minus one. Example: a
+                    // size of 32 with 124 bytes in use gives 31 used slots, so 31 < 31 is false
+                    // and no growth happens yet; at 128 bytes (32 slots) it grows. If the size
+                    // field were 0, the subtraction would wrap to uint.MaxValue and growth would
+                    // never trigger.
+                    if ((*__pexit_list_size - 1U) < ((uint)bytesInUse >> 2)) {
+                        try {
+                            // The table doubles in bytes, with growth capped at 2048 bytes per
+                            // step. Example: 32 slots is 128 bytes, so the new block is 256 bytes;
+                            // from 512 slots (2048 bytes) onward each step adds 2048 bytes.
+                            currentBytes = *__pexit_list_size * 4U;
+                            if (currentBytes < 2048U) {
+                                growBytes = currentBytes;
+                            }
+                            else {
+                                growBytes = 2048U;
+                            }
+                            // ReAllocHGlobal can move the block, so both end and begin are rebuilt
+                            // from the new address. The end pointer is rebuilt using the byte
+                            // offset saved before the call.
+                            newBlock = Marshal.ReAllocHGlobal(new IntPtr((void*)exitBegin), new IntPtr((int)(currentBytes + growBytes)));
+                            exitEnd = (delegate*<void>*)((byte*)newBlock.ToPointer() + bytesInUse);
+                            exitBegin = (delegate*<void>*)newBlock.ToPointer();
+                            currentSize = *__pexit_list_size;
+                            // The slot count grows by the same amount as the bytes, at 4 bytes per
+                            // slot: it doubles, with at most 512 slots added per step. This keeps
+                            // the size field in step with the reallocated block.
+                            if (512U < currentSize) {
+                                growSize = 512U;
+                            }
+                            else {
+                                growSize = currentSize;
+                            }
+                            *__pexit_list_size = currentSize + growSize;
+                        }
+                        catch (System.OutOfMemoryException) {
+                            // As a fallback, the code retries with a smaller block of size*4 + 8
+                            // bytes. It adds 4 to the slot count, which is more than the 8 extra
+                            // bytes hold (2 slots of 4 bytes). A second OutOfMemoryException is
+                            // caught by the outer handler, which leaves the table unchanged and
+                            // returns -1.
+                            newBlock = Marshal.ReAllocHGlobal(new IntPtr((void*)exitBegin), new IntPtr((int)(*__pexit_list_size * 4U + 8U)));
+                            exitEnd = (delegate*<void>*)((byte*)newBlock.ToPointer() + bytesInUse);
+                            exitBegin = (delegate*<void>*)newBlock.ToPointer();
+                            *__pexit_list_size = *__pexit_list_size + 4U;
+                        }
+                    }
+                    *exitEnd = func;
+                    exitEnd = exitEnd + 1;
+                    // This is set only after the store succeeds, and it is the sole signal for the
+                    // 0 return. An OutOfMemoryException swallowed earlier leaves it null, so the
+                    // call returns -1.
+                    registered = func;
+                    *__ponexitbegin_e = (delegate*<void>*)EncodePointer(exitBegin);
+                    *__ponexitend_e = (delegate*<void>*)EncodePointer(exitEnd);
+                }
+                catch (System.OutOfMemoryException) {
+
+                }
+            }
+            finally {
+                // Releases the lock taken at entry on every path. This includes the path where the
+                // OutOfMemoryException is swallowed.
+                TryExitLock();
+            }
+            if (registered != null) {
+                return 0;
+            }
+        }
+        return -1;
+    }
+
+    /// <summary>
+    /// Sets up the process-wide exit table. It returns 0 without allocating when InitLock cannot
+    /// create the lock.
+    /// </summary>
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe int _initatexit_m() {
+        const bool lockReady = true;
+        int initializationResult;
+        IntPtr localTable;
+        initializationResult = 0;
+        if (InitLock() == lockReady) {
+            // 128 bytes holds 32 four-byte slots, which matches the size of 32 set below. The
+            // begin and end pointers are stored encoded and start equal, which means an empty
+            // table.
+            localTable = Marshal.AllocHGlobal(128);
+            rb = (delegate*<void>*)EncodePointer(localTable.ToPointer());
+            rc = rb;
+            ra = 32;
+            initializationResult = 1;
+        }
+        return initializationResult;
+    }
+
+    /// <summary>
+    /// Sets up the per-domain exit table with the same 32-slot layout. It returns 1 even when the
+    /// lock could not be created, in which case the table is left unset.
+    /// </summary>
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe int _initatexit_app_domain() {
+        const bool lockReady = true;
+        IntPtr localTable;
+        if (InitLock() == lockReady) {
+            localTable = Marshal.AllocHGlobal(128);
+            __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(localTable.ToPointer());
+            __onexitend_app_domain = __onexitbegin_app_domain;
+            __exit_list_size_app_domain = 32;
+        }
+        return 1;
+    }
+
+    [DebuggerStepThrough]
+    internal static ModuleHandle GetThisModuleHandle() {
+        return typeof(b.ThisModule).Module.ModuleHandle;
+    }
+
+    /// <summary>
+    /// Treats the pointer value as a metadata token of this module and resolves it to a callable
+    /// native entry point.
+    /// </summary>
+    [DebuggerStepThrough]
+    [SecurityCritical]
+    internal static unsafe delegate*<void*> ResolveFunctionPointer(delegate*<void*> methodToken) {
+        IntPtr funcPtr;
+        RuntimeMethodHandle methodHandle;
+        ModuleHandle currentModuleHandle = GetThisModuleHandle();
+        methodHandle = currentModuleHandle.ResolveMethodHandle((int)(methodToken));
+        funcPtr = methodHandle.GetFunctionPointer();
+        return (delegate*<void*>)funcPtr.ToPointer();
+    }
+}
