@@ -29,9 +29,9 @@ internal partial class Module1 {
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static uint __exit_list_size_app_domain;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static unsafe delegate*<void>* __onexitbegin_app_domain;
+    internal static unsafe void** __onexitbegin_app_domain;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static unsafe delegate*<void>* __onexitend_app_domain;
+    internal static unsafe void** __onexitend_app_domain;
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static unsafe void* lockHandle;
     [System.Runtime.CompilerServices.FixedAddressValueType]
@@ -343,9 +343,10 @@ internal partial class Module1 {
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern uint as_unsigned(int p0);
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern int GetNativeCount();
+    internal static int GetNativeCount() {
+        return Environment.ProcessorCount;
+    }
 
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
@@ -681,9 +682,8 @@ internal partial class Module1 {
             return ixtador.external.TypeID.String;
         if (pType.Equals(typeof(Ixtador.Matrix)))
             return ixtador.external.TypeID.Matrix;
-        // Stresses is recognised only as a by-ref parameter. The test compares type codes, not
-        // types, so any by-ref type whose type code equals that of Ixtador.Stresses also maps here.
-        if ((pType.IsByRef) && (System.Type.GetTypeCode( pType ) == System.Type.GetTypeCode( typeof(Ixtador.Stresses ) )))
+        // Stresses is recognised only as a by-ref parameter whose element type is Ixtador.Stresses.
+        if ((pType.IsByRef) && (pType.GetElementType() == typeof(Ixtador.Stresses)))
             return ixtador.external.TypeID.Stresses;
 
         return ixtador.external.TypeID.Invalid;
@@ -1766,10 +1766,10 @@ internal partial class Module1 {
     /// append.
     /// </summary>
     [SecurityCritical]
-    internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, delegate*<void>** __ponexitend_e, delegate*<void>** __ponexitbegin_e) {
+    internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, void*** __ponexitend_e, void*** __ponexitbegin_e) {
         const bool lockTaken = true;
-        delegate*<void>* exitBegin;
-        delegate*<void>* exitEnd;
+        void** exitBegin;
+        void** exitEnd;
         int bytesInUse;
         uint currentBytes;
         uint growBytes;
@@ -1785,8 +1785,8 @@ internal partial class Module1 {
         if (TryEnterLock() == lockTaken) {
             try {
                 try {
-                    exitBegin = (delegate*<void>*)DecodePointer(*__ponexitbegin_e);
-                    exitEnd = (delegate*<void>*)DecodePointer(*__ponexitend_e);
+                    exitBegin = (void**)DecodePointer(*__ponexitbegin_e);
+                    exitEnd = (void**)DecodePointer(*__ponexitend_e);
                     bytesInUse = (int)((nint)exitEnd - (nint)exitBegin);
                     // The table is full when the slots in use reach capacity minus one. Example: a
                     // size of 32 with 124 bytes in use gives 31 used slots, so 31 < 31 is false
@@ -1809,8 +1809,8 @@ internal partial class Module1 {
                             // from the new address. The end pointer is rebuilt using the byte
                             // offset saved before the call.
                             newBlock = Marshal.ReAllocHGlobal(new IntPtr((void*)exitBegin), new IntPtr((int)(currentBytes + growBytes)));
-                            exitEnd = (delegate*<void>*)((byte*)newBlock.ToPointer() + bytesInUse);
-                            exitBegin = (delegate*<void>*)newBlock.ToPointer();
+                            exitEnd = (void**)((byte*)newBlock.ToPointer() + bytesInUse);
+                            exitBegin = (void**)newBlock.ToPointer();
                             currentSize = *__pexit_list_size;
                             // The slot count grows by the same amount as the bytes, at 4 bytes per
                             // slot: it doubles, with at most 512 slots added per step. This keeps
@@ -1825,24 +1825,23 @@ internal partial class Module1 {
                         }
                         catch (System.OutOfMemoryException) {
                             // As a fallback, the code retries with a smaller block of size*4 + 8
-                            // bytes. It adds 4 to the slot count, which is more than the 8 extra
-                            // bytes hold (2 slots of 4 bytes). A second OutOfMemoryException is
-                            // caught by the outer handler, which leaves the table unchanged and
-                            // returns -1.
+                            // bytes and adds the 2 slots of 4 bytes those 8 bytes hold. A second
+                            // OutOfMemoryException is caught by the outer handler, which leaves the
+                            // table unchanged and returns -1.
                             newBlock = Marshal.ReAllocHGlobal(new IntPtr((void*)exitBegin), new IntPtr((int)(*__pexit_list_size * 4U + 8U)));
-                            exitEnd = (delegate*<void>*)((byte*)newBlock.ToPointer() + bytesInUse);
-                            exitBegin = (delegate*<void>*)newBlock.ToPointer();
-                            *__pexit_list_size = *__pexit_list_size + 4U;
+                            exitEnd = (void**)((byte*)newBlock.ToPointer() + bytesInUse);
+                            exitBegin = (void**)newBlock.ToPointer();
+                            *__pexit_list_size = *__pexit_list_size + 2U;
                         }
                     }
-                    *exitEnd = func;
+                    *exitEnd = (void*)func;
                     exitEnd = exitEnd + 1;
                     // This is set only after the store succeeds, and it is the sole signal for the
                     // 0 return. An OutOfMemoryException swallowed earlier leaves it null, so the
                     // call returns -1.
                     registered = func;
-                    *__ponexitbegin_e = (delegate*<void>*)EncodePointer(exitBegin);
-                    *__ponexitend_e = (delegate*<void>*)EncodePointer(exitEnd);
+                    *__ponexitbegin_e = (void**)EncodePointer(exitBegin);
+                    *__ponexitend_e = (void**)EncodePointer(exitEnd);
                 }
                 catch (System.OutOfMemoryException) {
 
@@ -1876,7 +1875,7 @@ internal partial class Module1 {
             // begin and end pointers are stored encoded and start equal, which means an empty
             // table.
             localTable = Marshal.AllocHGlobal(128);
-            rb = (delegate*<void>*)EncodePointer(localTable.ToPointer());
+            rb = (void**)EncodePointer(localTable.ToPointer());
             rc = rb;
             ra = 32;
             initializationResult = 1;
@@ -1895,7 +1894,7 @@ internal partial class Module1 {
         IntPtr localTable;
         if (InitLock() == lockReady) {
             localTable = Marshal.AllocHGlobal(128);
-            __onexitbegin_app_domain = (delegate*<void>*)EncodePointer(localTable.ToPointer());
+            __onexitbegin_app_domain = (void**)EncodePointer(localTable.ToPointer());
             __onexitend_app_domain = __onexitbegin_app_domain;
             __exit_list_size_app_domain = 32;
         }

@@ -9,4 +9,8 @@ namespace ixtador.external.impl
 	/// </summary>
 	internal delegate double FnCalculate(Double thickness);
 
+	internal struct DelegateFunctorImpl
+	{
+	}
+
 }

@@ -6,4 +6,12 @@ namespace ixtador.external.impl
 	/// </summary>
 	internal delegate void FnCalculateMatrix(Ixtador.Matrix matrix);
 
+	internal struct ICalculateMatrixImpl
+	{
+	}
+
+	internal struct CalculateMatrixImpl
+	{
+	}
+
 }

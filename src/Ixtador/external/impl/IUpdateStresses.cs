@@ -7,4 +7,12 @@ namespace ixtador.external.impl
 	/// </summary>
 	internal delegate void FnUpdateStresses(Ixtador.Matrix incrementalStrain, ref Ixtador.Stresses currentStresses);
 
+	internal struct IUpdateStressesImpl
+	{
+	}
+
+	internal struct UpdateStressesImpl
+	{
+	}
+
 }

@@ -1,0 +1,152 @@
+using System;
+using System.Runtime.InteropServices;
+
+// Module1: the start-up state and phases, the module lock's handle, the exit tables' runs and
+// the native objects' constructors that R__FREE.c.cs calls.
+
+internal partial class Module1 {
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static bool qq;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static bool qr;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static bool qs;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static bool qw;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static int qt;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static uint ra;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static unsafe void** rb;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static unsafe void** rc;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static uint hn;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static uint hl;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static uint hj;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static uint nm;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static uint nk;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static uint ni;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static uint __native_dllmain_reason = uint.MaxValue;
+    [System.Runtime.CompilerServices.FixedAddressValueType]
+    internal static __enative_startup_state __native_startup_state;
+
+    /// <summary>
+    /// Initialize's start-up phases in order. DomainUnload does nothing until initialized is set.
+    /// </summary>
+    internal static unsafe void zd(b.LanguageSupport* self) {
+        _initatexit_app_domain();
+        InitLimitA();
+        InitLimitB();
+        InitLimitC();
+        InitLimitD();
+        InitLimitE();
+        InitLimitF();
+        if (IsInitializationNeeded()) {
+            InitializeDefaultDomain(self);
+        }
+        initialized = 1;
+        InitializeUninitializer(self);
+    }
+
+    /// <summary>
+    /// The process-wide part of start-up: the process exit table, then the flags that mark the
+    /// process part and the native part ready. qw makes ExitCallback close the native runtime.
+    /// </summary>
+    internal static void yp() {
+        _initatexit_m();
+        qq = true;
+        qs = true;
+        __native_startup_state = __enative_startup_state.__eInitialized;
+        qw = true;
+        qr = true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool yl() {
+        return true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    internal static bool ym() {
+        return true;
+    }
+
+    internal static unsafe void zg() {
+        ExitCallback(null);
+    }
+
+    internal static unsafe void zt(object value) {
+        lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+    }
+
+    internal static object zu() {
+        ValueType lockObject = GetLockObject();
+        if (lockObject == null) {
+            return null;
+        }
+        return ((GCHandle)lockObject).Target;
+    }
+
+    internal static unsafe void zv() {
+        ((GCHandle)GetLockObject()).Free();
+        lockHandle = null;
+    }
+
+    internal static unsafe void _app_exit_callback() {
+        RunExitTable(ref __exit_list_size_app_domain, ref __onexitend_app_domain, ref __onexitbegin_app_domain);
+    }
+
+    internal static unsafe void _exit_callback() {
+        RunExitTable(ref ra, ref rc, ref rb);
+    }
+
+    /// <summary>
+    /// Calls each registered function from the last to the first, frees the table and releases
+    /// the lock reference its set-up took. A table that was never set up is left alone.
+    /// </summary>
+    internal static unsafe void RunExitTable(ref uint listSize, ref void** onexitEnd, ref void** onexitBegin) {
+        void** exitBegin;
+        void** exitEnd;
+        if (onexitBegin == null) {
+            return;
+        }
+        exitBegin = (void**)DecodePointer(onexitBegin);
+        exitEnd = (void**)DecodePointer(onexitEnd);
+        while (exitEnd > exitBegin) {
+            exitEnd = exitEnd - 1;
+            ((delegate*<void>)*exitEnd)();
+        }
+        Marshal.FreeHGlobal(new IntPtr(exitBegin));
+        onexitBegin = null;
+        onexitEnd = null;
+        listSize = 0;
+        TermLock();
+    }
+
+    internal static unsafe ixtador.external.impl.MethodArgumentsImpl* rv(ixtador.external.impl.MethodArgumentsImpl* self) {
+        CreateArrayRoot((af*)((nint)self + 4));
+        return self;
+    }
+
+    internal static unsafe ixtador.external.impl.CalculateMatrixImpl* st(ixtador.external.impl.CalculateMatrixImpl* self) {
+        CreateCalculateMatrixRoot((ai*)((nint)self + 4));
+        return self;
+    }
+
+    internal static unsafe ixtador.external.impl.UpdateStressesImpl* ta(ixtador.external.impl.UpdateStressesImpl* self) {
+        CreateUpdateStressesRoot((ak*)((nint)self + 4));
+        return self;
+    }
+
+    internal static unsafe void ux(ixtador.external.Type* self) {
+        FreeTypeRoot((ah*)self);
+    }
+}
