@@ -83,9 +83,11 @@ internal partial class Module1 {
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ixtador.external.impl.IMethodImpl* GetMethodImpl(ixtador.external.Method* p0);
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void ReleaseMethod(ixtador.external.Method* p0);
+    internal static unsafe void ReleaseMethod(ixtador.external.Method* p0) {
+        delete((void*)p0->impl);
+        p0->impl = null;
+    }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -95,9 +97,10 @@ internal partial class Module1 {
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern unsafe ixtador.external.impl.IObjectImpl* GetObjectImpl(ixtador.external.Object* p0);
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe uint GetStringLength(std.u* p0);
+    internal static unsafe uint GetStringLength(std.u* p0) {
+        return p0->length;
+    }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -131,9 +134,10 @@ internal partial class Module1 {
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern unsafe gtl.w* AssignTypeHandle(gtl.w* p0, gtl.w* p1);
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe ixtador.external.Type* GetTypeHandleTarget(gtl.w* p0);
+    internal static unsafe ixtador.external.Type* GetTypeHandleTarget(gtl.w* p0) {
+        return p0->target;
+    }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -234,9 +238,10 @@ internal partial class Module1 {
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void NativeDelete(void* p0);
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe char* GetStringChars(std.u* p0);
+    internal static unsafe char* GetStringChars(std.u* p0) {
+        return p0->chars;
+    }
 
     [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -251,13 +256,18 @@ internal partial class Module1 {
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void ClearStatus(gtl.status* p0);
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void DestroyString(std.u* p0);
+    internal static unsafe void DestroyString(std.u* p0) {
+        delete((void*)p0->chars);
+        p0->chars = null;
+        p0->length = 0U;
+    }
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void DestroyContainer(std.aa* p0);
+    internal static unsafe void DestroyContainer(std.aa* p0) {
+        delete(p0->block);
+        p0->block = null;
+    }
 
     [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -280,13 +290,18 @@ internal partial class Module1 {
     internal static extern uint GetFpuControl();
 
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.bk* NewParamArray(uint p0);
+    internal static unsafe std.bk* NewParamArray(uint p0) {
+        std.bk* array = (std.bk*)@new((uint)sizeof(std.bk));
+        array->items = (DataParamType*)@new(p0 * (uint)sizeof(DataParamType));
+        array->count = p0;
+        return array;
+    }
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void SetParamArrayItem(std.bk* p0, uint p1, DataParamType p2);
+    internal static unsafe void SetParamArrayItem(std.bk* p0, uint p1, DataParamType p2) {
+        p0->items[p1] = p2;
+    }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -339,9 +354,10 @@ internal partial class Module1 {
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* NewDataMatrix(DataParamType p0, std.bk* p1, uint p2);
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern uint as_unsigned(int p0);
+    internal static uint as_unsigned(int p0) {
+        return (uint)p0;
+    }
 
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static int GetNativeCount() {
@@ -502,10 +518,16 @@ internal partial class Module1 {
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* NewNativeArray5(uint p0);
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static extern unsafe bool ValuesEqual(double* p0, double* p1, double* p2);
+    internal static unsafe bool ValuesEqual(double* p0, double* p1, double* p2) {
+        for (; p0 != p1; p0 = p0 + 1, p2 = p2 + 1) {
+            if (*p0 != *p2) {
+                return false;
+            }
+        }
+        return true;
+    }
 
     [System.Runtime.InteropServices.DllImport("EG.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -567,9 +589,19 @@ internal partial class Module1 {
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static extern unsafe void* malloc(uint p0);
 
-    [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.u* ConstructString(std.u* p0, char* p1);
+    internal static unsafe std.u* ConstructString(std.u* p0, char* p1) {
+        uint length = 0U;
+        uint byteCount;
+        while (p1[length] != '\0') {
+            length = length + 1;
+        }
+        byteCount = (length + 1U) * 2U;
+        p0->chars = (char*)@new(byteCount);
+        Buffer.MemoryCopy(p1, p0->chars, byteCount, byteCount);
+        p0->length = length;
+        return p0;
+    }
 
     [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.ThisCall)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -1306,7 +1338,7 @@ internal partial class Module1 {
         if (matData != null) {
             *(int*)matData = nRow;
             *(int*)(((nint)matData) + 4) = nCol;
-            *(int*)(((nint)matData) + 8) = (int)((nint)matData + 16);
+            *(nint*)(((nint)matData) + 8) = (nint)matData + 16;
         }
         mem = new IntPtr((void*)matData);
         return mem;
@@ -1342,8 +1374,8 @@ internal partial class Module1 {
             // The byte length of the left data covers elements times 8 bytes per double. Example:
             // 2x3 gives 48 bytes, so the end pointer is begin plus 48.
             arraySize = (int)((uint)GetMatrixElementCount(ref lhs_mem) * 8U);
-            lhsVals = (double*)*(int*)(((nint)lhsMatData) + 8);
-            return (ValuesEqual(lhsVals, (double*)((byte*)lhsVals + arraySize), (double*)(*(int*)(((nint)rhsMatData) + 8))));
+            lhsVals = (double*)*(nint*)(((nint)lhsMatData) + 8);
+            return (ValuesEqual(lhsVals, (double*)((byte*)lhsVals + arraySize), (double*)(*(nint*)(((nint)rhsMatData) + 8))));
         }
         return false;
     }
