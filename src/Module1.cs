@@ -41,7 +41,7 @@ internal partial class Module1 {
     /// <summary>
     /// Initialize's start-up phases in order. DomainUnload does nothing until initialized is set.
     /// </summary>
-    internal static unsafe void zd(b.LanguageSupport* self) {
+    internal static unsafe void RunStartupPhases(b.LanguageSupport* self) {
         _initatexit_app_domain();
         InitLimitA();
         InitLimitB();
@@ -60,7 +60,7 @@ internal partial class Module1 {
     /// The process-wide part of start-up: the process exit table, then the flags that mark the
     /// process part and the native part ready. qw makes ExitCallback close the native runtime.
     /// </summary>
-    internal static void yp() {
+    internal static void InitializeProcess() {
         _initatexit_m();
         qq = true;
         qs = true;
@@ -70,24 +70,24 @@ internal partial class Module1 {
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool yl() {
+    internal static bool HasProcessPart() {
         return true;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool ym() {
+    internal static bool HasNativePart() {
         return true;
     }
 
-    internal static unsafe void zg() {
+    internal static unsafe void RunLastModuleExit() {
         ExitCallback(null);
     }
 
-    internal static unsafe void zt(object value) {
+    internal static unsafe void AllocLockHandle(object value) {
         lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
     }
 
-    internal static object zu() {
+    internal static object GetLockTarget() {
         ValueType lockObject = GetLockObject();
         if (lockObject == null) {
             return null;
@@ -95,7 +95,7 @@ internal partial class Module1 {
         return ((GCHandle)lockObject).Target;
     }
 
-    internal static unsafe void zv() {
+    internal static unsafe void FreeLockHandle() {
         ((GCHandle)GetLockObject()).Free();
         lockHandle = null;
     }
@@ -131,22 +131,22 @@ internal partial class Module1 {
         TermLock();
     }
 
-    internal static unsafe ixtador.external.impl.MethodArgumentsImpl* rv(ixtador.external.impl.MethodArgumentsImpl* self) {
+    internal static unsafe ixtador.external.impl.MethodArgumentsImpl* ConstructMethodArgumentsImpl(ixtador.external.impl.MethodArgumentsImpl* self) {
         CreateArrayRoot((af*)((nint)self + 4));
         return self;
     }
 
-    internal static unsafe ixtador.external.impl.CalculateMatrixImpl* st(ixtador.external.impl.CalculateMatrixImpl* self) {
+    internal static unsafe ixtador.external.impl.CalculateMatrixImpl* ConstructCalculateMatrixImpl(ixtador.external.impl.CalculateMatrixImpl* self) {
         CreateCalculateMatrixRoot((ai*)((nint)self + 4));
         return self;
     }
 
-    internal static unsafe ixtador.external.impl.UpdateStressesImpl* ta(ixtador.external.impl.UpdateStressesImpl* self) {
+    internal static unsafe ixtador.external.impl.UpdateStressesImpl* ConstructUpdateStressesImpl(ixtador.external.impl.UpdateStressesImpl* self) {
         CreateUpdateStressesRoot((ak*)((nint)self + 4));
         return self;
     }
 
-    internal static unsafe void ux(ixtador.external.Type* self) {
+    internal static unsafe void ReleaseType(ixtador.external.Type* self) {
         FreeTypeRoot((ah*)self);
     }
 }

@@ -735,9 +735,9 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Allocates 12 bytes for the native object and constructs it through rv. The finally block
-    /// releases the memory when construction throws, so no half-built allocation leaks. A null
-    /// allocation returns null without constructing.
+    /// Allocates 12 bytes for the native object and constructs it through
+    /// ConstructMethodArgumentsImpl. The finally block releases the memory when construction throws,
+    /// so no half-built allocation leaks. A null allocation returns null without constructing.
     /// </summary>
     internal static unsafe ixtador.external.impl.IMethodArgumentsImpl* CreateMethodArgumentsImpl_() {
         ixtador.external.impl.MethodArgumentsImpl* instance;
@@ -747,7 +747,7 @@ internal partial class Module1 {
         ixtador.external.impl.MethodArgumentsImpl* result;
         try {
             if (instance != null) {
-                result = rv(instance);
+                result = ConstructMethodArgumentsImpl(instance);
             }
             else {
                 result = null;
@@ -770,7 +770,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Uses the same allocate-construct-release-on-throw pattern, here with st as the constructor.
+    /// Uses the same allocate-construct-release-on-throw pattern, here with
+    /// ConstructCalculateMatrixImpl as the constructor.
     /// </summary>
     internal static unsafe ixtador.external.impl.ICalculateMatrixImpl* CreateCalculateMatrixImpl_() {
         ixtador.external.impl.CalculateMatrixImpl* instance;
@@ -780,7 +781,7 @@ internal partial class Module1 {
         ixtador.external.impl.CalculateMatrixImpl* result;
         try {
             if (instance != null) {
-                result = st(instance);
+                result = ConstructCalculateMatrixImpl(instance);
             }
             else {
                 result = null;
@@ -805,7 +806,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Uses the same allocate-construct-release-on-throw pattern, here with ta as the constructor.
+    /// Uses the same allocate-construct-release-on-throw pattern, here with
+    /// ConstructUpdateStressesImpl as the constructor.
     /// </summary>
     internal static unsafe ixtador.external.impl.IUpdateStressesImpl* CreateUpdateStressesImpl_() {
         ixtador.external.impl.UpdateStressesImpl* instance;
@@ -815,7 +817,7 @@ internal partial class Module1 {
         ixtador.external.impl.UpdateStressesImpl* result;
         try {
             if (instance != null) {
-                result = ta(instance);
+                result = ConstructUpdateStressesImpl(instance);
             }
             else {
                 result = null;
@@ -1223,10 +1225,10 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Uses the same flag convention: bit 0 set means the memory is deleted after ux runs.
+    /// Uses the same flag convention: bit 0 set means the memory is deleted after ReleaseType runs.
     /// </summary>
     internal static unsafe void* DeleteType(ixtador.external.Type* self, uint flags) {
-        ux(self);
+        ReleaseType(self);
         if ((flags & 1U) != (0U)) {
             delete((void*)self);
         }
@@ -1453,7 +1455,7 @@ internal partial class Module1 {
     [SecuritySafeCritical]
     internal static bool IsInitializationNeeded() {
         byte expr;
-        if ((yl() && !qq) || (ym() && !qs && __native_startup_state == __enative_startup_state.__eUninitialized)) {
+        if ((HasProcessPart() && !qq) || (HasNativePart() && !qs && __native_startup_state == __enative_startup_state.__eUninitialized)) {
             expr = 1;
         }
         else {
@@ -1498,7 +1500,7 @@ internal partial class Module1 {
     [SecurityCritical]
     internal static unsafe void InitializeDefaultDomain(b.LanguageSupport* self) {
         SetMessageRoot((dc*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        yp();
+        InitializeProcess();
     }
 
     [DebuggerStepThrough]
@@ -1534,7 +1536,7 @@ internal partial class Module1 {
     /// <summary>
     /// Runs at most once per module. The Exchange on uninitialized ensures that only the first
     /// unload call past the initialized check does the work. Only the call that brings the shared
-    /// count qt to zero runs zg.
+    /// count qt to zero runs RunLastModuleExit.
     /// </summary>
     [ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     [PrePrepareMethod]
@@ -1546,7 +1548,7 @@ internal partial class Module1 {
             lastModuleToExit = (Interlocked.Decrement(ref qt) == 0);
             RunAppExitCallback();
             if (lastModuleToExit) {
-                zg();
+                RunLastModuleExit();
             }
         }
     }
@@ -1564,7 +1566,7 @@ internal partial class Module1 {
             lastModuleToExit = (Interlocked.Decrement(ref qt) == 0);
             RunAppExitCallback();
             if (lastModuleToExit) {
-                zg();
+                RunLastModuleExit();
             }
         }
         catch (System.Exception ex) {
@@ -1610,7 +1612,7 @@ internal partial class Module1 {
                 Interlocked.Increment(ref qt);
                 moduleUninitializerCreated = true;
             }
-            zd(self);
+            RunStartupPhases(self);
         }
         catch (System.Exception ex) {
             if (moduleUninitializerCreated) {
@@ -1684,14 +1686,14 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// The stored handle is cleared before zt stores the new lock object, so no earlier handle
-    /// stays reachable from this field.
+    /// The stored handle is cleared before AllocLockHandle stores the new lock object, so no earlier
+    /// handle stays reachable from this field.
     /// </summary>
     [SecurityCritical]
     [DebuggerStepThrough]
     internal static unsafe void SetLockObject(object value) {
         lockHandle = null;
-        zt(value);
+        AllocLockHandle(value);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1699,7 +1701,7 @@ internal partial class Module1 {
     [SecuritySafeCritical]
     internal static bool IsLockCreated() {
         byte expr;
-        if (zu() == null) {
+        if (GetLockTarget() == null) {
             expr = 0;
         }
         else {
@@ -1723,28 +1725,28 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Only the release that brings the count to zero calls zv. An unmatched extra release would
-    /// take the count below zero and never reach zero again.
+    /// Only the release that brings the count to zero calls FreeLockHandle. An unmatched extra
+    /// release would take the count below zero and never reach zero again.
     /// </summary>
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void ReleaseLockReference() {
         lockRefCount = lockRefCount - 1;
         if (lockRefCount == 0) {
-            zv();
+            FreeLockHandle();
         }
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void EnterLock() {
-        Monitor.Enter(zu());
+        Monitor.Enter(GetLockTarget());
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static void ExitLock() {
-        Monitor.Exit(zu());
+        Monitor.Exit(GetLockTarget());
     }
 
     /// <summary>
