@@ -6,33 +6,33 @@ using System.Runtime.InteropServices;
 
 internal partial class Module1 {
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static bool qq;
+    internal static bool processPartInitialized;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static bool qr;
+    internal static bool processInitialized;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static bool qs;
+    internal static bool nativePartInitialized;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static bool qw;
+    internal static bool nativeRuntimeStarted;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static int qt;
+    internal static int moduleCount;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static uint ra;
+    internal static uint __exit_list_size_m;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static unsafe void** rb;
+    internal static unsafe void** __onexitbegin_m;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static unsafe void** rc;
+    internal static unsafe void** __onexitend_m;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static uint hn;
+    internal static uint limitA;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static uint hl;
+    internal static uint limitB;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static uint hj;
+    internal static uint limitC;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static uint nm;
+    internal static uint limitD;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static uint nk;
+    internal static uint limitE;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static uint ni;
+    internal static uint limitF;
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static uint __native_dllmain_reason = uint.MaxValue;
     [System.Runtime.CompilerServices.FixedAddressValueType]
@@ -58,15 +58,16 @@ internal partial class Module1 {
 
     /// <summary>
     /// The process-wide part of start-up: the process exit table, then the flags that mark the
-    /// process part and the native part ready. qw makes ExitCallback close the native runtime.
+    /// process part and the native part ready. nativeRuntimeStarted makes ExitCallback close the
+    /// native runtime.
     /// </summary>
     internal static void InitializeProcess() {
         _initatexit_m();
-        qq = true;
-        qs = true;
+        processPartInitialized = true;
+        nativePartInitialized = true;
         __native_startup_state = __enative_startup_state.__eInitialized;
-        qw = true;
-        qr = true;
+        nativeRuntimeStarted = true;
+        processInitialized = true;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -105,7 +106,7 @@ internal partial class Module1 {
     }
 
     internal static unsafe void _exit_callback() {
-        RunExitTable(ref ra, ref rc, ref rb);
+        RunExitTable(ref __exit_list_size_m, ref __onexitend_m, ref __onexitbegin_m);
     }
 
     /// <summary>

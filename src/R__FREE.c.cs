@@ -736,8 +736,9 @@ internal partial class Module1 {
 
     /// <summary>
     /// Allocates 12 bytes for the native object and constructs it through
-    /// ConstructMethodArgumentsImpl. The finally block releases the memory when construction throws,
-    /// so no half-built allocation leaks. A null allocation returns null without constructing.
+    /// ConstructMethodArgumentsImpl. The finally block releases the memory when construction
+    /// throws, so no half-built allocation leaks. A null allocation returns null without
+    /// constructing.
     /// </summary>
     internal static unsafe ixtador.external.impl.IMethodArgumentsImpl* CreateMethodArgumentsImpl_() {
         ixtador.external.impl.MethodArgumentsImpl* instance;
@@ -1280,15 +1281,15 @@ internal partial class Module1 {
     /// subtracted amount wraps to a very large value.
     /// </summary>
     internal static void InitLimitA() {
-        hn = (uint)(GetNativeCount() - 1);
+        limitA = (uint)(GetNativeCount() - 1);
     }
 
     internal static void InitLimitB() {
-        hl = (uint)(GetNativeCount() - 2);
+        limitB = (uint)(GetNativeCount() - 2);
     }
 
     internal static void InitLimitC() {
-        hj = (uint)(GetNativeCount() - 2);
+        limitC = (uint)(GetNativeCount() - 2);
     }
 
     internal static unsafe void* ToPointer(IntPtr mem) {
@@ -1315,15 +1316,15 @@ internal partial class Module1 {
     }
 
     internal static void InitLimitD() {
-        nm = (uint)(GetNativeCount() - 1);
+        limitD = (uint)(GetNativeCount() - 1);
     }
 
     internal static void InitLimitE() {
-        nk = (uint)(GetNativeCount() - 2);
+        limitE = (uint)(GetNativeCount() - 2);
     }
 
     internal static void InitLimitF() {
-        ni = (uint)(GetNativeCount() - 2);
+        limitF = (uint)(GetNativeCount() - 2);
     }
 
     /// <summary>
@@ -1455,7 +1456,7 @@ internal partial class Module1 {
     [SecuritySafeCritical]
     internal static bool IsInitializationNeeded() {
         byte expr;
-        if ((HasProcessPart() && !qq) || (HasNativePart() && !qs && __native_startup_state == __enative_startup_state.__eUninitialized)) {
+        if ((HasProcessPart() && !processPartInitialized) || (HasNativePart() && !nativePartInitialized && __native_startup_state == __enative_startup_state.__eUninitialized)) {
             expr = 1;
         }
         else {
@@ -1466,7 +1467,7 @@ internal partial class Module1 {
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool IsProcessInitialized() {
-        return qr;
+        return processInitialized;
     }
 
     internal static void ResetInitialized() {
@@ -1516,27 +1517,27 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// Runs the exit callbacks, then clears qq. The native runtime is shut down through _cexit only
-    /// when qw is set, after which the start-up state is reset so a later load can initialize
-    /// again. qs is always cleared.
+    /// Runs the exit callbacks, then clears processPartInitialized. The native runtime is shut
+    /// down through _cexit only when nativeRuntimeStarted is set, after which the start-up state is
+    /// reset so a later load can initialize again. nativePartInitialized is always cleared.
     /// </summary>
     [SecurityCritical]
     internal static unsafe int ExitCallback(void* cookie) {
         _exit_callback();
-        qq = false;
-        if (qw) {
+        processPartInitialized = false;
+        if (nativeRuntimeStarted) {
             _cexit();
             __native_startup_state = __enative_startup_state.__eUninitialized;
-            qw = false;
+            nativeRuntimeStarted = false;
         }
-        qs = false;
+        nativePartInitialized = false;
         return 0;
     }
 
     /// <summary>
     /// Runs at most once per module. The Exchange on uninitialized ensures that only the first
     /// unload call past the initialized check does the work. Only the call that brings the shared
-    /// count qt to zero runs RunLastModuleExit.
+    /// count moduleCount to zero runs RunLastModuleExit.
     /// </summary>
     [ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     [PrePrepareMethod]
@@ -1545,7 +1546,7 @@ internal partial class Module1 {
         bool lastModuleToExit;
         // The initialized check skips the unload work for a module that never finished start-up.
         if (initialized != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0) {
-            lastModuleToExit = (Interlocked.Decrement(ref qt) == 0);
+            lastModuleToExit = (Interlocked.Decrement(ref moduleCount) == 0);
             RunAppExitCallback();
             if (lastModuleToExit) {
                 RunLastModuleExit();
@@ -1563,7 +1564,7 @@ internal partial class Module1 {
     internal static unsafe void Cleanup(b.LanguageSupport* self, System.Exception innerException) {
         bool lastModuleToExit;
         try {
-            lastModuleToExit = (Interlocked.Decrement(ref qt) == 0);
+            lastModuleToExit = (Interlocked.Decrement(ref moduleCount) == 0);
             RunAppExitCallback();
             if (lastModuleToExit) {
                 RunLastModuleExit();
@@ -1589,7 +1590,7 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// The count qt is raised inside an empty try with the work in its finally. This is a
+    /// moduleCount is raised inside an empty try with the work in its finally. This is a
     /// constrained region, so the increment and the flag cannot be split by a thread abort. The
     /// flag tells the catch handlers whether Cleanup must undo the increment.
     /// </summary>
@@ -1609,7 +1610,7 @@ internal partial class Module1 {
 
             }
             finally {
-                Interlocked.Increment(ref qt);
+                Interlocked.Increment(ref moduleCount);
                 moduleUninitializerCreated = true;
             }
             RunStartupPhases(self);
@@ -1686,8 +1687,8 @@ internal partial class Module1 {
     }
 
     /// <summary>
-    /// The stored handle is cleared before AllocLockHandle stores the new lock object, so no earlier
-    /// handle stays reachable from this field.
+    /// The stored handle is cleared before AllocLockHandle stores the new lock object, so no
+    /// earlier handle stays reachable from this field.
     /// </summary>
     [SecurityCritical]
     [DebuggerStepThrough]
@@ -1909,9 +1910,9 @@ internal partial class Module1 {
             // begin and end pointers are stored encoded and start equal, which means an empty
             // table.
             localTable = Marshal.AllocHGlobal(128);
-            rb = (void**)EncodePointer(localTable.ToPointer());
-            rc = rb;
-            ra = 32;
+            __onexitbegin_m = (void**)EncodePointer(localTable.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size_m = 32;
             initializationResult = 1;
         }
         return initializationResult;

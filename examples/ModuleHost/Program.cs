@@ -25,7 +25,7 @@ internal static unsafe class Program {
         b.LanguageSupport self;
         Module1.ConstructLanguageSupport(&self);
         Module1.Initialize(&self);
-        Console.WriteLine("1. module started: initialized={0}, process part ready={1}", Module1.initialized, Module1.qq);
+        Console.WriteLine("1. module started: initialized={0}, process part ready={1}", Module1.initialized, Module1.processPartInitialized);
 
         Console.WriteLine("2. add-in parameter types:");
         foreach (MethodInfo method in new[] { typeof(SoilModel).GetMethod("Calculate", Module1.GetPublicInstanceFlags()), typeof(SoilModel).GetMethod("UpdateStresses", Module1.GetPublicInstanceFlags()) }) {
@@ -67,7 +67,7 @@ internal static unsafe class Program {
         }
         Console.WriteLine("5. exit callback registered: {0}; unloading", registered);
         Module1.DomainUnload(null, EventArgs.Empty);
-        Console.WriteLine("  module unloaded: process part ready={0}", Module1.qq);
+        Console.WriteLine("  module unloaded: process part ready={0}", Module1.processPartInitialized);
         Module1.DestroyLanguageSupport(&self);
     }
 }

@@ -8,7 +8,7 @@ internal static unsafe class ModuleState {
     internal static void Start(b.LanguageSupport* self) {
         Module1.ResetInitialized();
         Module1.ResetUninitialized();
-        Module1.qt = 0;
+        Module1.moduleCount = 0;
         Module1.ConstructLanguageSupport(self);
         Module1.Initialize(self);
     }
@@ -22,9 +22,9 @@ internal static unsafe class ModuleState {
     }
 
     internal static int RegisterOnProcessTable(delegate*<void> func) {
-        fixed (uint* size = &Module1.ra)
-        fixed (void*** end = &Module1.rc)
-        fixed (void*** begin = &Module1.rb) {
+        fixed (uint* size = &Module1.__exit_list_size_m)
+        fixed (void*** end = &Module1.__onexitend_m)
+        fixed (void*** begin = &Module1.__onexitbegin_m) {
             return Module1._atexit_helper(func, size, end, begin);
         }
     }

@@ -20,9 +20,9 @@ public unsafe class ModuleTests {
         ModuleState.Start(&self);
         Assert.Equal(1, Module1.initialized);
         Assert.True(Module1.__onexitbegin_app_domain != null);
-        Assert.True(Module1.rb != null);
-        Assert.Equal((uint)(Environment.ProcessorCount - 1), Module1.hn);
-        Assert.Equal((uint)(Environment.ProcessorCount - 2), Module1.ni);
+        Assert.True(Module1.__onexitbegin_m != null);
+        Assert.Equal((uint)(Environment.ProcessorCount - 1), Module1.limitA);
+        Assert.Equal((uint)(Environment.ProcessorCount - 2), Module1.limitF);
         Assert.True(Module1.IsProcessInitialized());
         Assert.False(Module1.IsInitializationNeeded());
         Assert.Equal("The C++ module failed to load during registration for the unload events.\n", Module1.GetMessageRoot((dc*)&self));
@@ -35,7 +35,7 @@ public unsafe class ModuleTests {
 
         Assert.Equal(new[] { "domain 2", "domain 1", "process" }, calls);
         Assert.True(Module1.__onexitbegin_app_domain == null);
-        Assert.True(Module1.rb == null);
+        Assert.True(Module1.__onexitbegin_m == null);
         Assert.False(Module1.IsLockCreated());
         Assert.True(Module1.IsInitializationNeeded());
         Assert.Equal(__enative_startup_state.__eUninitialized, Module1.__native_startup_state);
@@ -131,7 +131,7 @@ public unsafe class ModuleTests {
             Assert.Equal(0, ModuleState.RegisterOnProcessTable(&Counted));
         }
         ModuleState.RegisterOnProcessTable(&ProcessCallback);
-        Assert.True(Module1.ra > 32U);
+        Assert.True(Module1.__exit_list_size_m > 32U);
 
         Module1._exit_callback();
 

@@ -117,7 +117,7 @@ public unsafe class NativeTests {
         uint count = (uint)Environment.ProcessorCount;
         ModuleState.Start(&self);
 
-        Assert.Equal(new[] { count - 1, count - 2, count - 2, count - 1, count - 2, count - 2 }, new[] { Module1.hn, Module1.hl, Module1.hj, Module1.nm, Module1.nk, Module1.ni });
+        Assert.Equal(new[] { count - 1, count - 2, count - 2, count - 1, count - 2, count - 2 }, new[] { Module1.limitA, Module1.limitB, Module1.limitC, Module1.limitD, Module1.limitE, Module1.limitF });
         Assert.True(Module1.InitScopedFpuException(&scope) == &scope);
         Assert.Equal(Module1.GetFpuControl(), *(uint*)&scope);
         Assert.NotEqual(0U, *(uint*)&scope);
