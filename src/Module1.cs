@@ -133,21 +133,21 @@ internal partial class Module1 {
     }
 
     internal static unsafe ixtador.external.impl.MethodArgumentsImpl* ConstructMethodArgumentsImpl(ixtador.external.impl.MethodArgumentsImpl* self) {
-        CreateArrayRoot((af*)((nint)self + 4));
+        CreateArrayRoot((ArrayRoot*)((nint)self + 4));
         return self;
     }
 
     internal static unsafe ixtador.external.impl.CalculateMatrixImpl* ConstructCalculateMatrixImpl(ixtador.external.impl.CalculateMatrixImpl* self) {
-        CreateCalculateMatrixRoot((ai*)((nint)self + 4));
+        CreateCalculateMatrixRoot((CalculateMatrixRoot*)((nint)self + 4));
         return self;
     }
 
     internal static unsafe ixtador.external.impl.UpdateStressesImpl* ConstructUpdateStressesImpl(ixtador.external.impl.UpdateStressesImpl* self) {
-        CreateUpdateStressesRoot((ak*)((nint)self + 4));
+        CreateUpdateStressesRoot((UpdateStressesRoot*)((nint)self + 4));
         return self;
     }
 
     internal static unsafe void ReleaseType(ixtador.external.Type* self) {
-        FreeTypeRoot((ah*)self);
+        FreeTypeRoot((TypeRoot*)self);
     }
 }

@@ -803,7 +803,7 @@ internal partial class Module1 {
     /// </summary>
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HasCalculateMatrixFunctor(ixtador.external.impl.CalculateMatrixImpl* self) {
-        return (GetCalculateMatrixRoot((ai*)((nint)self + 4)) != null);
+        return (GetCalculateMatrixRoot((CalculateMatrixRoot*)((nint)self + 4)) != null);
     }
 
     /// <summary>
@@ -835,12 +835,12 @@ internal partial class Module1 {
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HasUpdateStressesFunctor(ixtador.external.impl.UpdateStressesImpl* self) {
-        return (GetUpdateStressesRoot((ak*)((nint)self + 4)) != null);
+        return (GetUpdateStressesRoot((UpdateStressesRoot*)((nint)self + 4)) != null);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal static unsafe bool HasCalculateFunctor(ixtador.external.impl.DelegateFunctorImpl* self) {
-        return (GetCalculateRoot((al*)((nint)self + 4)) != null);
+        return (GetCalculateRoot((CalculateRoot*)((nint)self + 4)) != null);
     }
 
     /// <summary>
@@ -850,7 +850,7 @@ internal partial class Module1 {
     /// </summary>
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe ae* CreateObjectRoot(ae* self) {
+    internal static unsafe ObjectRoot* CreateObjectRoot(ObjectRoot* self) {
         IntPtr intPtr;
         intPtr = (nint)GCHandle.Alloc((object)(null));
         *(int*)self = (int)intPtr.ToPointer();
@@ -859,7 +859,7 @@ internal partial class Module1 {
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeObjectRoot(ae* self) {
+    internal static unsafe void FreeObjectRoot(ObjectRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -870,7 +870,7 @@ internal partial class Module1 {
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe ae* SetObjectRoot(ae* self, object value) {
+    internal static unsafe ObjectRoot* SetObjectRoot(ObjectRoot* self, object value) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -880,7 +880,7 @@ internal partial class Module1 {
     }
 
     [SecuritySafeCritical]
-    internal static unsafe object GetObjectRoot(ae* self) {
+    internal static unsafe object GetObjectRoot(ObjectRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -889,7 +889,7 @@ internal partial class Module1 {
     }
 
     [SecuritySafeCritical]
-    internal static unsafe object GetObjectRootConst(ae* self) {
+    internal static unsafe object GetObjectRootConst(ObjectRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -899,7 +899,7 @@ internal partial class Module1 {
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe af* CreateArrayRoot(af* self) {
+    internal static unsafe ArrayRoot* CreateArrayRoot(ArrayRoot* self) {
         IntPtr intPtr;
         intPtr = (nint)GCHandle.Alloc((object)(null));
         *(int*)self = (int)intPtr.ToPointer();
@@ -908,7 +908,7 @@ internal partial class Module1 {
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void FreeArrayRoot(af* self) {
+    internal static unsafe void FreeArrayRoot(ArrayRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -919,7 +919,7 @@ internal partial class Module1 {
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe af* SetArrayRoot(af* self, object[] value) {
+    internal static unsafe ArrayRoot* SetArrayRoot(ArrayRoot* self, object[] value) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -929,7 +929,7 @@ internal partial class Module1 {
     }
 
     [SecuritySafeCritical]
-    internal static unsafe object[] GetArrayRoot(af* self) {
+    internal static unsafe object[] GetArrayRoot(ArrayRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -938,7 +938,7 @@ internal partial class Module1 {
     }
 
     [SecuritySafeCritical]
-    internal static unsafe object[] GetArrayRootConst(af* self) {
+    internal static unsafe object[] GetArrayRootConst(ArrayRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -948,7 +948,7 @@ internal partial class Module1 {
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe ag* CreateMethodRoot(ag* self) {
+    internal static unsafe MethodRoot* CreateMethodRoot(MethodRoot* self) {
         IntPtr intPtr;
         intPtr = (nint)GCHandle.Alloc((object)(null));
         *(int*)self = (int)intPtr.ToPointer();
@@ -957,7 +957,7 @@ internal partial class Module1 {
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeMethodRoot(ag* self) {
+    internal static unsafe void FreeMethodRoot(MethodRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -968,7 +968,7 @@ internal partial class Module1 {
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe ag* SetMethodRoot(ag* self, MethodInfo value) {
+    internal static unsafe MethodRoot* SetMethodRoot(MethodRoot* self, MethodInfo value) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -978,7 +978,7 @@ internal partial class Module1 {
     }
 
     [SecuritySafeCritical]
-    internal static unsafe MethodInfo GetMethodRoot(ag* self) {
+    internal static unsafe MethodInfo GetMethodRoot(MethodRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -987,7 +987,7 @@ internal partial class Module1 {
     }
 
     [SecuritySafeCritical]
-    internal static unsafe MethodInfo GetMethodRootConst(ag* self) {
+    internal static unsafe MethodInfo GetMethodRootConst(MethodRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -997,7 +997,7 @@ internal partial class Module1 {
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal static unsafe ah* CreateTypeRoot(ah* self) {
+    internal static unsafe TypeRoot* CreateTypeRoot(TypeRoot* self) {
         IntPtr intPtr;
         intPtr = (nint)GCHandle.Alloc((object)(null));
         *(int*)self = (int)intPtr.ToPointer();
@@ -1006,7 +1006,7 @@ internal partial class Module1 {
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void FreeTypeRoot(ah* self) {
+    internal static unsafe void FreeTypeRoot(TypeRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1017,7 +1017,7 @@ internal partial class Module1 {
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe ah* SetTypeRoot(ah* self, Type value) {
+    internal static unsafe TypeRoot* SetTypeRoot(TypeRoot* self, Type value) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1027,7 +1027,7 @@ internal partial class Module1 {
     }
 
     [SecuritySafeCritical]
-    internal static unsafe Type GetTypeRoot(ah* self) {
+    internal static unsafe Type GetTypeRoot(TypeRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1036,7 +1036,7 @@ internal partial class Module1 {
     }
 
     [SecuritySafeCritical]
-    internal static unsafe Type GetTypeRootConst(ah* self) {
+    internal static unsafe Type GetTypeRootConst(TypeRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1046,7 +1046,7 @@ internal partial class Module1 {
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal static unsafe ai* CreateCalculateMatrixRoot(ai* self) {
+    internal static unsafe CalculateMatrixRoot* CreateCalculateMatrixRoot(CalculateMatrixRoot* self) {
         IntPtr intPtr;
         intPtr = (nint)GCHandle.Alloc((object)(null));
         *(int*)self = (int)intPtr.ToPointer();
@@ -1055,7 +1055,7 @@ internal partial class Module1 {
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void FreeCalculateMatrixRoot(ai* self) {
+    internal static unsafe void FreeCalculateMatrixRoot(CalculateMatrixRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1066,7 +1066,7 @@ internal partial class Module1 {
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe ai* SetCalculateMatrixRoot(ai* self, ixtador.external.impl.FnCalculateMatrix value) {
+    internal static unsafe CalculateMatrixRoot* SetCalculateMatrixRoot(CalculateMatrixRoot* self, ixtador.external.impl.FnCalculateMatrix value) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1076,7 +1076,7 @@ internal partial class Module1 {
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ixtador.external.impl.FnCalculateMatrix GetCalculateMatrixRoot(ai* self) {
+    internal static unsafe ixtador.external.impl.FnCalculateMatrix GetCalculateMatrixRoot(CalculateMatrixRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1086,7 +1086,7 @@ internal partial class Module1 {
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal static unsafe aj* CreateMatrixRoot(aj* self) {
+    internal static unsafe MatrixRoot* CreateMatrixRoot(MatrixRoot* self) {
         IntPtr intPtr;
         intPtr = (nint)GCHandle.Alloc((object)(null));
         *(int*)self = (int)intPtr.ToPointer();
@@ -1095,7 +1095,7 @@ internal partial class Module1 {
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeMatrixRoot(aj* self) {
+    internal static unsafe void FreeMatrixRoot(MatrixRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1106,7 +1106,7 @@ internal partial class Module1 {
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe aj* SetMatrixRoot(aj* self, Ixtador.Matrix value) {
+    internal static unsafe MatrixRoot* SetMatrixRoot(MatrixRoot* self, Ixtador.Matrix value) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1116,7 +1116,7 @@ internal partial class Module1 {
     }
 
     [SecuritySafeCritical]
-    internal static unsafe Ixtador.Matrix GetMatrixRoot(aj* self) {
+    internal static unsafe Ixtador.Matrix GetMatrixRoot(MatrixRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1125,7 +1125,7 @@ internal partial class Module1 {
     }
 
     [SecuritySafeCritical]
-    internal static unsafe Ixtador.Matrix GetMatrixRootConst(aj* self) {
+    internal static unsafe Ixtador.Matrix GetMatrixRootConst(MatrixRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1135,7 +1135,7 @@ internal partial class Module1 {
 
     [SecuritySafeCritical]
     [DebuggerStepThrough]
-    internal static unsafe ak* CreateUpdateStressesRoot(ak* self) {
+    internal static unsafe UpdateStressesRoot* CreateUpdateStressesRoot(UpdateStressesRoot* self) {
         IntPtr intPtr;
         intPtr = (nint)GCHandle.Alloc((object)(null));
         *(int*)self = (int)intPtr.ToPointer();
@@ -1144,7 +1144,7 @@ internal partial class Module1 {
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void FreeUpdateStressesRoot(ak* self) {
+    internal static unsafe void FreeUpdateStressesRoot(UpdateStressesRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1155,7 +1155,7 @@ internal partial class Module1 {
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe ak* SetUpdateStressesRoot(ak* self, ixtador.external.impl.FnUpdateStresses value) {
+    internal static unsafe UpdateStressesRoot* SetUpdateStressesRoot(UpdateStressesRoot* self, ixtador.external.impl.FnUpdateStresses value) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1165,7 +1165,7 @@ internal partial class Module1 {
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ixtador.external.impl.FnUpdateStresses GetUpdateStressesRoot(ak* self) {
+    internal static unsafe ixtador.external.impl.FnUpdateStresses GetUpdateStressesRoot(UpdateStressesRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1175,7 +1175,7 @@ internal partial class Module1 {
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal static unsafe al* CreateCalculateRoot(al* self) {
+    internal static unsafe CalculateRoot* CreateCalculateRoot(CalculateRoot* self) {
         IntPtr intPtr;
         intPtr = (nint)GCHandle.Alloc((object)(null));
         *(int*)self = (int)intPtr.ToPointer();
@@ -1184,7 +1184,7 @@ internal partial class Module1 {
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void FreeCalculateRoot(al* self) {
+    internal static unsafe void FreeCalculateRoot(CalculateRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1195,7 +1195,7 @@ internal partial class Module1 {
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe al* SetCalculateRoot(al* self, ixtador.external.impl.FnCalculate value) {
+    internal static unsafe CalculateRoot* SetCalculateRoot(CalculateRoot* self, ixtador.external.impl.FnCalculate value) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1205,7 +1205,7 @@ internal partial class Module1 {
     }
 
     [SecuritySafeCritical]
-    internal static unsafe ixtador.external.impl.FnCalculate GetCalculateRoot(al* self) {
+    internal static unsafe ixtador.external.impl.FnCalculate GetCalculateRoot(CalculateRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1240,7 +1240,7 @@ internal partial class Module1 {
     /// Unboxes the rooted object. The target must be a boxed double, otherwise the cast throws
     /// InvalidCastException.
     /// </summary>
-    internal static unsafe double GetRootDouble(ae* gcr) {
+    internal static unsafe double GetRootDouble(ObjectRoot* gcr) {
         double extractedValue;
         extractedValue = (double)GetObjectRoot(gcr);
         return extractedValue;
@@ -1249,7 +1249,7 @@ internal partial class Module1 {
     /// <summary>
     /// The target must be a boxed int, otherwise the cast throws.
     /// </summary>
-    internal static unsafe int GetRootInt(ae* gcr) {
+    internal static unsafe int GetRootInt(ObjectRoot* gcr) {
         return (int)GetObjectRoot(gcr);
     }
 
@@ -1500,14 +1500,14 @@ internal partial class Module1 {
 
     [SecurityCritical]
     internal static unsafe void InitializeDefaultDomain(b.LanguageSupport* self) {
-        SetMessageRoot((dc*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        SetMessageRoot((MessageRoot*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         InitializeProcess();
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static unsafe void InitializeUninitializer(b.LanguageSupport* self) {
-        SetMessageRoot((dc*)self, "The C++ module failed to load during registration for the unload events.\n");
+        SetMessageRoot((MessageRoot*)self, "The C++ module failed to load during registration for the unload events.\n");
         RegisterUninitializer(new System.EventHandler(DomainUnload));
     }
 
@@ -1580,13 +1580,13 @@ internal partial class Module1 {
 
     [SecurityCritical]
     internal static unsafe b.LanguageSupport* ConstructLanguageSupport(b.LanguageSupport* self) {
-        CreateMessageRoot((dc*)self);
+        CreateMessageRoot((MessageRoot*)self);
         return self;
     }
 
     [SecurityCritical]
     internal static unsafe void DestroyLanguageSupport(b.LanguageSupport* self) {
-        FreeMessageRoot((dc*)self);
+        FreeMessageRoot((MessageRoot*)self);
     }
 
     /// <summary>
@@ -1604,7 +1604,7 @@ internal partial class Module1 {
         try {
             // Each start-up phase overwrites this message, so the thrown ModuleLoadException names
             // the phase that failed.
-            SetMessageRoot((dc*)self, "The C++ module failed to load.\n");
+            SetMessageRoot((MessageRoot*)self, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
             try {
 
@@ -1620,19 +1620,19 @@ internal partial class Module1 {
                 Cleanup(self, ex);
             }
             // Always rethrows as ModuleLoadException after cleanup; start-up never fails silently.
-            ThrowModuleLoadException(GetMessageRoot((dc*)self), ex);
+            ThrowModuleLoadException(GetMessageRoot((MessageRoot*)self), ex);
         }
         catch {
             if (moduleUninitializerCreated) {
                 Cleanup(self, null);
             }
-            ThrowModuleLoadException(GetMessageRoot((dc*)self), null);
+            ThrowModuleLoadException(GetMessageRoot((MessageRoot*)self), null);
         }
     }
 
     [DebuggerStepThrough]
     [SecuritySafeCritical]
-    internal static unsafe dc* CreateMessageRoot(dc* self) {
+    internal static unsafe MessageRoot* CreateMessageRoot(MessageRoot* self) {
         IntPtr intPtr;
         intPtr = (nint)GCHandle.Alloc((object)(null));
         *(int*)self = (int)intPtr.ToPointer();
@@ -1641,7 +1641,7 @@ internal partial class Module1 {
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeMessageRoot(dc* self) {
+    internal static unsafe void FreeMessageRoot(MessageRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1652,7 +1652,7 @@ internal partial class Module1 {
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe dc* SetMessageRoot(dc* self, string value) {
+    internal static unsafe MessageRoot* SetMessageRoot(MessageRoot* self, string value) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);
@@ -1662,7 +1662,7 @@ internal partial class Module1 {
     }
 
     [SecuritySafeCritical]
-    internal static unsafe string GetMessageRoot(dc* self) {
+    internal static unsafe string GetMessageRoot(MessageRoot* self) {
         nint intPtrVal;
         GCHandle gcHandle;
         intPtrVal = new IntPtr(*(int*)self);

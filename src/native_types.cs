@@ -4,39 +4,39 @@ using System.Runtime.InteropServices;
 // writes bytes into one, the struct has that size, and where a native reads a field, that field.
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ae {
+internal struct ObjectRoot {
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct af {
+internal struct ArrayRoot {
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ag {
+internal struct MethodRoot {
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ah {
+internal struct TypeRoot {
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ai {
+internal struct CalculateMatrixRoot {
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct aj {
+internal struct MatrixRoot {
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct ak {
+internal struct UpdateStressesRoot {
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct al {
+internal struct CalculateRoot {
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct dc {
+internal struct MessageRoot {
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 16)]

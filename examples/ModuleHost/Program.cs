@@ -35,7 +35,7 @@ internal static unsafe class Program {
         }
 
         var functor = (ixtador.external.impl.UpdateStressesImpl*)Module1.CreateUpdateStressesImpl_();
-        var root = (ak*)((nint)functor + 4);
+        var root = (UpdateStressesRoot*)((nint)functor + 4);
         Console.WriteLine("3. functor object created: has functor={0}", Module1.HasUpdateStressesFunctor(functor));
         Module1.SetUpdateStressesRoot(root, new SoilModel().UpdateStresses);
         Console.WriteLine("  delegate set: has functor={0}", Module1.HasUpdateStressesFunctor(functor));

@@ -25,7 +25,7 @@ public unsafe class ModuleTests {
         Assert.Equal((uint)(Environment.ProcessorCount - 2), Module1.limitF);
         Assert.True(Module1.IsProcessInitialized());
         Assert.False(Module1.IsInitializationNeeded());
-        Assert.Equal("The C++ module failed to load during registration for the unload events.\n", Module1.GetMessageRoot((dc*)&self));
+        Assert.Equal("The C++ module failed to load during registration for the unload events.\n", Module1.GetMessageRoot((MessageRoot*)&self));
         Assert.Equal(0, ModuleState.RegisterOnProcessTable(&ProcessCallback));
         Assert.Equal(0, ModuleState.RegisterOnDomainTable(&DomainCallbackOne));
         Assert.Equal(0, ModuleState.RegisterOnDomainTable(&DomainCallbackTwo));

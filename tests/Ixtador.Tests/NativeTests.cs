@@ -84,7 +84,7 @@ public unsafe class NativeTests {
         std.u formatted;
         byte* objectImpl = stackalloc byte[4 + sizeof(gtl.w)];
         method->impl = (ixtador.external.impl.IMethodImpl*)Module1.@new(8U);
-        Module1.SetTypeRoot(Module1.CreateTypeRoot((ah*)type), typeof(string));
+        Module1.SetTypeRoot(Module1.CreateTypeRoot((TypeRoot*)type), typeof(string));
         view.block = Module1.@new(16U);
         ((gtl.w*)(objectImpl + 4))->target = type;
         fixed (char* chars = "format") {
@@ -105,7 +105,7 @@ public unsafe class NativeTests {
         Assert.True(formatted.chars == null);
 
         Module1.DeleteMethod(method, 1U);
-        Module1.CreateTypeRoot((ah*)type);
+        Module1.CreateTypeRoot((TypeRoot*)type);
         Module1.DeleteType(type, 1U);
         Module1.DeleteString(text, 1U);
     }

@@ -12,43 +12,43 @@ public unsafe class RootTests {
         var method = typeof(RootTests).GetMethod(nameof(EachRootHoldsItsObjectUntilFreed));
         var matrix = new Matrix();
 
-        Module1.SetObjectRoot(Module1.CreateObjectRoot((ae*)&slot), target);
+        Module1.SetObjectRoot(Module1.CreateObjectRoot((ObjectRoot*)&slot), target);
         Assert.NotEqual(0, slot);
-        Assert.Same(target, Module1.GetObjectRoot((ae*)&slot));
-        Assert.Same(target, Module1.GetObjectRootConst((ae*)&slot));
-        Module1.FreeObjectRoot((ae*)&slot);
+        Assert.Same(target, Module1.GetObjectRoot((ObjectRoot*)&slot));
+        Assert.Same(target, Module1.GetObjectRootConst((ObjectRoot*)&slot));
+        Module1.FreeObjectRoot((ObjectRoot*)&slot);
         Assert.Equal(0, slot);
 
-        Module1.SetArrayRoot(Module1.CreateArrayRoot((af*)&slot), array);
-        Assert.Same(array, Module1.GetArrayRoot((af*)&slot));
-        Assert.Same(array, Module1.GetArrayRootConst((af*)&slot));
-        Module1.FreeArrayRoot((af*)&slot);
+        Module1.SetArrayRoot(Module1.CreateArrayRoot((ArrayRoot*)&slot), array);
+        Assert.Same(array, Module1.GetArrayRoot((ArrayRoot*)&slot));
+        Assert.Same(array, Module1.GetArrayRootConst((ArrayRoot*)&slot));
+        Module1.FreeArrayRoot((ArrayRoot*)&slot);
 
-        Module1.SetMethodRoot(Module1.CreateMethodRoot((ag*)&slot), method);
-        Assert.Same(method, Module1.GetMethodRoot((ag*)&slot));
-        Assert.Same(method, Module1.GetMethodRootConst((ag*)&slot));
-        Module1.FreeMethodRoot((ag*)&slot);
+        Module1.SetMethodRoot(Module1.CreateMethodRoot((MethodRoot*)&slot), method);
+        Assert.Same(method, Module1.GetMethodRoot((MethodRoot*)&slot));
+        Assert.Same(method, Module1.GetMethodRootConst((MethodRoot*)&slot));
+        Module1.FreeMethodRoot((MethodRoot*)&slot);
 
-        Module1.SetTypeRoot(Module1.CreateTypeRoot((ah*)&slot), typeof(Stresses));
-        Assert.Same(typeof(Stresses), Module1.GetTypeRoot((ah*)&slot));
-        Assert.Same(typeof(Stresses), Module1.GetTypeRootConst((ah*)&slot));
-        Module1.FreeTypeRoot((ah*)&slot);
+        Module1.SetTypeRoot(Module1.CreateTypeRoot((TypeRoot*)&slot), typeof(Stresses));
+        Assert.Same(typeof(Stresses), Module1.GetTypeRoot((TypeRoot*)&slot));
+        Assert.Same(typeof(Stresses), Module1.GetTypeRootConst((TypeRoot*)&slot));
+        Module1.FreeTypeRoot((TypeRoot*)&slot);
 
-        Module1.SetMatrixRoot(Module1.CreateMatrixRoot((aj*)&slot), matrix);
-        Assert.Same(matrix, Module1.GetMatrixRoot((aj*)&slot));
-        Assert.Same(matrix, Module1.GetMatrixRootConst((aj*)&slot));
-        Module1.FreeMatrixRoot((aj*)&slot);
+        Module1.SetMatrixRoot(Module1.CreateMatrixRoot((MatrixRoot*)&slot), matrix);
+        Assert.Same(matrix, Module1.GetMatrixRoot((MatrixRoot*)&slot));
+        Assert.Same(matrix, Module1.GetMatrixRootConst((MatrixRoot*)&slot));
+        Module1.FreeMatrixRoot((MatrixRoot*)&slot);
 
-        Module1.SetMessageRoot(Module1.CreateMessageRoot((dc*)&slot), "message");
-        Assert.Equal("message", Module1.GetMessageRoot((dc*)&slot));
-        Module1.FreeMessageRoot((dc*)&slot);
+        Module1.SetMessageRoot(Module1.CreateMessageRoot((MessageRoot*)&slot), "message");
+        Assert.Equal("message", Module1.GetMessageRoot((MessageRoot*)&slot));
+        Module1.FreeMessageRoot((MessageRoot*)&slot);
         Assert.Equal(0, slot);
     }
 
     [Fact]
     public void RootedValuesUnboxOnlyAsTheirOwnType() {
         int slot;
-        ae* root = Module1.SetObjectRoot(Module1.CreateObjectRoot((ae*)&slot), 2.5);
+        ObjectRoot* root = Module1.SetObjectRoot(Module1.CreateObjectRoot((ObjectRoot*)&slot), 2.5);
         Assert.Equal(2.5, Module1.GetRootDouble(root));
         Assert.Throws<InvalidCastException>(() => Module1.GetRootInt(root));
 
@@ -68,18 +68,18 @@ public unsafe class RootTests {
         Assert.False(Module1.HasUpdateStressesFunctor(updateStresses));
         Assert.False(Module1.HasCalculateMatrixFunctor(calculateMatrix));
 
-        Module1.SetUpdateStressesRoot((ak*)((nint)updateStresses + 4), (Matrix incrementalStrain, ref Stresses current) => { seen = incrementalStrain; current = replaced; });
-        Module1.SetCalculateMatrixRoot((ai*)((nint)calculateMatrix + 4), matrix => seen = matrix);
+        Module1.SetUpdateStressesRoot((UpdateStressesRoot*)((nint)updateStresses + 4), (Matrix incrementalStrain, ref Stresses current) => { seen = incrementalStrain; current = replaced; });
+        Module1.SetCalculateMatrixRoot((CalculateMatrixRoot*)((nint)calculateMatrix + 4), matrix => seen = matrix);
         Assert.True(Module1.HasUpdateStressesFunctor(updateStresses));
         Assert.True(Module1.HasCalculateMatrixFunctor(calculateMatrix));
-        Module1.GetUpdateStressesRoot((ak*)((nint)updateStresses + 4))(strain, ref stresses);
+        Module1.GetUpdateStressesRoot((UpdateStressesRoot*)((nint)updateStresses + 4))(strain, ref stresses);
 
         Assert.Same(strain, seen);
         Assert.Same(replaced, stresses);
-        Module1.GetCalculateMatrixRoot((ai*)((nint)calculateMatrix + 4))(null);
+        Module1.GetCalculateMatrixRoot((CalculateMatrixRoot*)((nint)calculateMatrix + 4))(null);
         Assert.Null(seen);
-        Module1.FreeUpdateStressesRoot((ak*)((nint)updateStresses + 4));
-        Module1.FreeCalculateMatrixRoot((ai*)((nint)calculateMatrix + 4));
+        Module1.FreeUpdateStressesRoot((UpdateStressesRoot*)((nint)updateStresses + 4));
+        Module1.FreeCalculateMatrixRoot((CalculateMatrixRoot*)((nint)calculateMatrix + 4));
         Module1.delete(updateStresses);
         Module1.delete(calculateMatrix);
     }
@@ -88,16 +88,16 @@ public unsafe class RootTests {
     public void MethodArgumentsAndCalculateFunctorsStartEmpty() {
         var arguments = Module1.CreateMethodArgumentsImpl_();
         byte* functor = stackalloc byte[12];
-        Assert.Null(Module1.GetArrayRoot((af*)((nint)arguments + 4)));
-        Module1.CreateCalculateRoot((al*)(functor + 4));
+        Assert.Null(Module1.GetArrayRoot((ArrayRoot*)((nint)arguments + 4)));
+        Module1.CreateCalculateRoot((CalculateRoot*)(functor + 4));
         Assert.False(Module1.HasCalculateFunctor((DelegateFunctorImpl*)functor));
 
-        Module1.SetCalculateRoot((al*)(functor + 4), thickness => thickness * 2);
+        Module1.SetCalculateRoot((CalculateRoot*)(functor + 4), thickness => thickness * 2);
 
         Assert.True(Module1.HasCalculateFunctor((DelegateFunctorImpl*)functor));
-        Assert.Equal(3.0, Module1.GetCalculateRoot((al*)(functor + 4))(1.5));
-        Module1.FreeCalculateRoot((al*)(functor + 4));
-        Module1.FreeArrayRoot((af*)((nint)arguments + 4));
+        Assert.Equal(3.0, Module1.GetCalculateRoot((CalculateRoot*)(functor + 4))(1.5));
+        Module1.FreeCalculateRoot((CalculateRoot*)(functor + 4));
+        Module1.FreeArrayRoot((ArrayRoot*)((nint)arguments + 4));
         Module1.delete(arguments);
     }
 }
