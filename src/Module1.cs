@@ -41,7 +41,7 @@ internal partial class Module1 {
     /// <summary>
     /// Initialize's start-up phases in order. DomainUnload does nothing until initialized is set.
     /// </summary>
-    internal static unsafe void RunStartupPhases(b.LanguageSupport* self) {
+    internal static unsafe void RunStartupPhases(CrtImplementationDetails.LanguageSupport* self) {
         _initatexit_app_domain();
         InitLimitA();
         InitLimitB();

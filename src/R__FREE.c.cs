@@ -15,17 +15,17 @@ internal partial class Module1 {
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static int uninitialized;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static b.Progress.State firstInitState;
+    internal static CrtImplementationDetails.Progress.State firstInitState;
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static bool moduleFlag;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static b.Progress.State secondInitState;
+    internal static CrtImplementationDetails.Progress.State secondInitState;
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static int initialized;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static b.Progress.State thirdInitState;
+    internal static CrtImplementationDetails.Progress.State thirdInitState;
     [System.Runtime.CompilerServices.FixedAddressValueType]
-    internal static b.Progress.State fourthInitState;
+    internal static CrtImplementationDetails.Progress.State fourthInitState;
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static uint __exit_list_size_app_domain;
     [System.Runtime.CompilerServices.FixedAddressValueType]
@@ -1415,19 +1415,19 @@ internal partial class Module1 {
     }
 
     internal static void ThrowNestedModuleLoadException(System.Exception innerException, System.Exception nestedException) {
-        throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
     internal static void ThrowModuleLoadException(string errorMessage) {
-        throw new b.ModuleLoadException(errorMessage);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
     }
 
     internal static void ThrowModuleLoadException(string errorMessage, System.Exception innerException) {
-        throw new b.ModuleLoadException(errorMessage, innerException);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
 
     internal static void RegisterUninitializer(System.EventHandler handler) {
-        b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     /// <summary>
@@ -1483,30 +1483,30 @@ internal partial class Module1 {
     }
 
     internal static void ResetThirdInitState() {
-        thirdInitState = b.Progress.State.NotStarted;
+        thirdInitState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void ResetSecondInitState() {
-        secondInitState = b.Progress.State.NotStarted;
+        secondInitState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void ResetFourthInitState() {
-        fourthInitState = b.Progress.State.NotStarted;
+        fourthInitState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void ResetFirstInitState() {
-        firstInitState = b.Progress.State.NotStarted;
+        firstInitState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     [SecurityCritical]
-    internal static unsafe void InitializeDefaultDomain(b.LanguageSupport* self) {
+    internal static unsafe void InitializeDefaultDomain(CrtImplementationDetails.LanguageSupport* self) {
         SetMessageRoot((MessageRoot*)self, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         InitializeProcess();
     }
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void InitializeUninitializer(b.LanguageSupport* self) {
+    internal static unsafe void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* self) {
         SetMessageRoot((MessageRoot*)self, "The C++ module failed to load during registration for the unload events.\n");
         RegisterUninitializer(new System.EventHandler(DomainUnload));
     }
@@ -1561,7 +1561,7 @@ internal partial class Module1 {
     [ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void Cleanup(b.LanguageSupport* self, System.Exception innerException) {
+    internal static unsafe void Cleanup(CrtImplementationDetails.LanguageSupport* self, System.Exception innerException) {
         bool lastModuleToExit;
         try {
             lastModuleToExit = (Interlocked.Decrement(ref moduleCount) == 0);
@@ -1579,13 +1579,13 @@ internal partial class Module1 {
     }
 
     [SecurityCritical]
-    internal static unsafe b.LanguageSupport* ConstructLanguageSupport(b.LanguageSupport* self) {
+    internal static unsafe CrtImplementationDetails.LanguageSupport* ConstructLanguageSupport(CrtImplementationDetails.LanguageSupport* self) {
         CreateMessageRoot((MessageRoot*)self);
         return self;
     }
 
     [SecurityCritical]
-    internal static unsafe void DestroyLanguageSupport(b.LanguageSupport* self) {
+    internal static unsafe void DestroyLanguageSupport(CrtImplementationDetails.LanguageSupport* self) {
         FreeMessageRoot((MessageRoot*)self);
     }
 
@@ -1597,7 +1597,7 @@ internal partial class Module1 {
     [ReliabilityContract(System.Runtime.ConstrainedExecution.Consistency.WillNotCorruptState, System.Runtime.ConstrainedExecution.Cer.Success)]
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void Initialize(b.LanguageSupport* self) {
+    internal static unsafe void Initialize(CrtImplementationDetails.LanguageSupport* self) {
         bool moduleUninitializerCreated;
         moduleUninitializerCreated = false;
         RuntimeHelpers.PrepareConstrainedRegions();
@@ -1938,7 +1938,7 @@ internal partial class Module1 {
 
     [DebuggerStepThrough]
     internal static ModuleHandle GetThisModuleHandle() {
-        return typeof(b.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     /// <summary>

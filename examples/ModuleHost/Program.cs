@@ -22,7 +22,7 @@ internal static unsafe class Program {
     }
 
     static void Main() {
-        b.LanguageSupport self;
+        CrtImplementationDetails.LanguageSupport self;
         Module1.ConstructLanguageSupport(&self);
         Module1.Initialize(&self);
         Console.WriteLine("1. module started: initialized={0}, process part ready={1}", Module1.initialized, Module1.processPartInitialized);

@@ -5,7 +5,7 @@ using System;
 /// is static, so each test that starts the module begins from a module that is not started.
 /// </summary>
 internal static unsafe class ModuleState {
-    internal static void Start(b.LanguageSupport* self) {
+    internal static void Start(CrtImplementationDetails.LanguageSupport* self) {
         Module1.ResetInitialized();
         Module1.ResetUninitialized();
         Module1.moduleCount = 0;

@@ -15,7 +15,7 @@ public unsafe class ModuleTests {
 
     [Fact]
     public void StartUpRunsEveryPhaseAndDomainUnloadRunsTheExitCallbacks() {
-        b.LanguageSupport self;
+        CrtImplementationDetails.LanguageSupport self;
         calls.Clear();
         ModuleState.Start(&self);
         Assert.Equal(1, Module1.initialized);
@@ -72,7 +72,7 @@ public unsafe class ModuleTests {
     }
 
     static void StartModuleAndRegisterMarker() {
-        b.LanguageSupport self;
+        CrtImplementationDetails.LanguageSupport self;
         ModuleState.Start(&self);
         ModuleState.RegisterOnDomainTable(&WriteMarker);
     }
@@ -81,13 +81,13 @@ public unsafe class ModuleTests {
 
     [Fact]
     public void CleanupKeepsTheFirstCauseWhenAnExitCallbackThrows() {
-        b.LanguageSupport self;
-        b.LanguageSupport* support = Module1.ConstructLanguageSupport(&self);
+        CrtImplementationDetails.LanguageSupport self;
+        CrtImplementationDetails.LanguageSupport* support = Module1.ConstructLanguageSupport(&self);
         Exception first = new Exception("start-up failed");
         Module1._initatexit_app_domain();
         ModuleState.RegisterOnDomainTable(&Throwing);
 
-        var thrown = Assert.Throws<b.ModuleLoadExceptionHandlerException>(() => Module1.Cleanup(support, first));
+        var thrown = Assert.Throws<CrtImplementationDetails.ModuleLoadExceptionHandlerException>(() => Module1.Cleanup(support, first));
 
         Assert.Same(first, thrown.InnerException);
         Assert.IsType<InvalidOperationException>(thrown.NestedException);

@@ -112,7 +112,7 @@ public unsafe class NativeTests {
 
     [Fact]
     public void StartUpSetsTheLimitsAndTheFpuScopeSavesTheControlWord() {
-        b.LanguageSupport self;
+        CrtImplementationDetails.LanguageSupport self;
         ixtador.external.ScopedFPUException scope;
         uint count = (uint)Environment.ProcessorCount;
         ModuleState.Start(&self);

@@ -1,6 +1,6 @@
 using System;
 
-namespace b {
+namespace CrtImplementationDetails {
     internal class Progress {
         internal enum State {
             NotStarted
