@@ -98,13 +98,13 @@ internal partial class Module1 {
     internal static extern unsafe ixtador.external.impl.IObjectImpl* GetObjectImpl(ixtador.external.Object* p0);
 
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static unsafe uint GetStringLength(std.u* p0) {
+    internal static unsafe uint GetStringLength(std.wstring* p0) {
         return p0->length;
     }
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void AssignStringRef(std.r* p0, std.u* p1);
+    internal static extern unsafe void AssignStringRef(std.r* p0, std.wstring* p1);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -145,7 +145,7 @@ internal partial class Module1 {
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe char* LockStringBuffer(std.u* p0, uint p1);
+    internal static extern unsafe char* LockStringBuffer(std.wstring* p0, uint p1);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -165,37 +165,37 @@ internal partial class Module1 {
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe gtl.status* StatusErrorDouble(gtl.status* p0, std.u* p1, double* p2);
+    internal static extern unsafe gtl.status* StatusErrorDouble(gtl.status* p0, std.wstring* p1, double* p2);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe gtl.status* StatusErrorInt(gtl.status* p0, std.u* p1, int* p2);
+    internal static extern unsafe gtl.status* StatusErrorInt(gtl.status* p0, std.wstring* p1, int* p2);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.u* FormatStringInt(std.u* p0, int* p1, std.u* p2);
+    internal static extern unsafe std.wstring* FormatStringInt(std.wstring* p0, int* p1, std.wstring* p2);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
-    internal static extern unsafe bool IsStringNotEmpty(std.u* p0);
+    internal static extern unsafe bool IsStringNotEmpty(std.wstring* p0);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe gtl.status* StatusErrorFormat(gtl.status* p0, int* p1, std.u* p2, std.u* p3, std.u* p4, std.u* p5, std.u* p6);
+    internal static extern unsafe gtl.status* StatusErrorFormat(gtl.status* p0, int* p1, std.wstring* p2, std.wstring* p3, std.wstring* p4, std.wstring* p5, std.wstring* p6);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.u* DeriveString(std.u* p0, std.u* p1);
+    internal static extern unsafe std.wstring* DeriveString(std.wstring* p0, std.wstring* p1);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe gtl.status* StatusErrorFormat(gtl.status* p0, std.u* p1, std.u* p2, std.u* p3, std.u* p4, std.u* p5, std.u* p6);
+    internal static extern unsafe gtl.status* StatusErrorFormat(gtl.status* p0, std.wstring* p1, std.wstring* p2, std.wstring* p3, std.wstring* p4, std.wstring* p5, std.wstring* p6);
 
     [System.Runtime.InteropServices.DllImport("KERNEL32.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.u* GetFpuExceptionText(std.u* p0, math.fpu.Exception* p1);
+    internal static extern unsafe std.wstring* GetFpuExceptionText(std.wstring* p0, math.fpu.Exception* p1);
 
     [System.Runtime.InteropServices.DllImport("msvcr120.dll", SetLastError = true, CallingConvention = System.Runtime.InteropServices.CallingConvention.Cdecl)]
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged)]
@@ -217,7 +217,7 @@ internal partial class Module1 {
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.u* ConstructString(std.u* p0);
+    internal static extern unsafe std.wstring* ConstructString(std.wstring* p0);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -239,7 +239,7 @@ internal partial class Module1 {
     internal static extern unsafe void NativeDelete(void* p0);
 
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static unsafe char* GetStringChars(std.u* p0) {
+    internal static unsafe char* GetStringChars(std.wstring* p0) {
         return p0->chars;
     }
 
@@ -257,7 +257,7 @@ internal partial class Module1 {
     internal static extern unsafe void ClearStatus(gtl.status* p0);
 
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static unsafe void DestroyString(std.u* p0) {
+    internal static unsafe void DestroyString(std.wstring* p0) {
         delete((void*)p0->chars);
         p0->chars = null;
         p0->length = 0U;
@@ -344,7 +344,7 @@ internal partial class Module1 {
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void* OpenData(std.u* p0, uint p1, uint p2);
+    internal static extern unsafe void* OpenData(std.wstring* p0, uint p1, uint p2);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -475,7 +475,7 @@ internal partial class Module1 {
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe std.u* ConcatStrings(std.u* p0, std.u* p1, std.u* p2);
+    internal static extern unsafe std.wstring* ConcatStrings(std.wstring* p0, std.wstring* p1, std.wstring* p2);
 
     [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
     [System.Security.SuppressUnmanagedCodeSecurity]
@@ -590,7 +590,7 @@ internal partial class Module1 {
     internal static extern unsafe void* malloc(uint p0);
 
     [System.Security.SuppressUnmanagedCodeSecurity]
-    internal static unsafe std.u* ConstructString(std.u* p0, char* p1) {
+    internal static unsafe std.wstring* ConstructString(std.wstring* p0, char* p1) {
         uint length = 0U;
         uint byteCount;
         while (p1[length] != '\0') {
@@ -693,7 +693,7 @@ internal partial class Module1 {
     /// Builds a managed string from the native character buffer using the stored length. Because of
     /// this, embedded null characters are kept rather than ending the copy.
     /// </summary>
-    internal static unsafe string as_String(std.u* value) {
+    internal static unsafe string as_String(std.wstring* value) {
         return new string(GetStringChars(value), 0, (int)GetStringLength(value));
     }
 
@@ -1258,13 +1258,13 @@ internal partial class Module1 {
     }
 
     internal static unsafe void DestroyFormatString(str.fmt.an* self) {
-        DestroyString((std.u*)self);
+        DestroyString((std.wstring*)self);
     }
 
     /// <summary>
     /// Uses the same flag convention for native strings.
     /// </summary>
-    internal static unsafe void* DeleteString(std.u* self, uint flags) {
+    internal static unsafe void* DeleteString(std.wstring* self, uint flags) {
         DestroyString(self);
         if ((flags & 1U) != (0U)) {
             delete((void*)self);

@@ -61,7 +61,7 @@ internal enum __enative_startup_state {
 }
 
 namespace std {
-    internal unsafe struct u {
+    internal unsafe struct wstring {
         internal char* chars;
         internal uint length;
     }

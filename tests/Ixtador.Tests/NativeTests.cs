@@ -48,7 +48,7 @@ public unsafe class NativeTests {
 
     [Fact]
     public void NativeValuesBecomeManagedValues() {
-        std.u text;
+        std.wstring text;
         Guid guid = Guid.NewGuid();
         fixed (char* chars = "soil model") {
             Module1.ConstructString(&text, chars);
@@ -66,7 +66,7 @@ public unsafe class NativeTests {
 
     [Fact]
     public void StringsKeepEmbeddedNullsAndEmptyArraysStayEmpty() {
-        std.u text;
+        std.wstring text;
         fixed (char* chars = "a\0b") {
             text.chars = chars;
             text.length = 3U;
@@ -79,9 +79,9 @@ public unsafe class NativeTests {
     public void ReleasesGiveBackWhatTheObjectsHold() {
         var method = (ixtador.external.Method*)Module1.@new((uint)sizeof(ixtador.external.Method));
         var type = (ixtador.external.Type*)Module1.@new(4U);
-        var text = (std.u*)Module1.@new((uint)sizeof(std.u));
+        var text = (std.wstring*)Module1.@new((uint)sizeof(std.wstring));
         std.aa view;
-        std.u formatted;
+        std.wstring formatted;
         byte* objectImpl = stackalloc byte[4 + sizeof(gtl.w)];
         method->impl = (ixtador.external.impl.IMethodImpl*)Module1.@new(8U);
         Module1.SetTypeRoot(Module1.CreateTypeRoot((TypeRoot*)type), typeof(string));
