@@ -85,7 +85,7 @@ internal partial class Module1 {
 
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static unsafe void ReleaseMethod(ixtador.external.Method* p0) {
-        delete((void*)p0->impl);
+        delete(p0->impl);
         p0->impl = null;
     }
 
@@ -258,7 +258,7 @@ internal partial class Module1 {
 
     [System.Security.SuppressUnmanagedCodeSecurity]
     internal static unsafe void DestroyString(std.wstring* p0) {
-        delete((void*)p0->chars);
+        delete(p0->chars);
         p0->chars = null;
         p0->length = 0U;
     }
@@ -757,7 +757,7 @@ internal partial class Module1 {
         }
         finally {
             if (!(constructed)) {
-                delete((void*)instance);
+                delete(instance);
             }
         }
         return (ixtador.external.impl.IMethodArgumentsImpl*)result;
@@ -791,7 +791,7 @@ internal partial class Module1 {
         }
         finally {
             if (!(constructed)) {
-                delete((void*)instance);
+                delete(instance);
             }
         }
         return (ixtador.external.impl.ICalculateMatrixImpl*)result;
@@ -827,7 +827,7 @@ internal partial class Module1 {
         }
         finally {
             if (!(constructed)) {
-                delete((void*)instance);
+                delete(instance);
             }
         }
         return (ixtador.external.impl.IUpdateStressesImpl*)result;
@@ -1220,7 +1220,7 @@ internal partial class Module1 {
     internal static unsafe void* DeleteMethod(ixtador.external.Method* self, uint flags) {
         ReleaseMethod(self);
         if ((flags & 1U) != (0U)) {
-            delete((void*)self);
+            delete(self);
         }
         return self;
     }
@@ -1231,7 +1231,7 @@ internal partial class Module1 {
     internal static unsafe void* DeleteType(ixtador.external.Type* self, uint flags) {
         ReleaseType(self);
         if ((flags & 1U) != (0U)) {
-            delete((void*)self);
+            delete(self);
         }
         return self;
     }
@@ -1241,9 +1241,7 @@ internal partial class Module1 {
     /// InvalidCastException.
     /// </summary>
     internal static unsafe double GetRootDouble(ObjectRoot* gcr) {
-        double extractedValue;
-        extractedValue = (double)GetObjectRoot(gcr);
-        return extractedValue;
+        return (double)GetObjectRoot(gcr);
     }
 
     /// <summary>
@@ -1267,7 +1265,7 @@ internal partial class Module1 {
     internal static unsafe void* DeleteString(std.wstring* self, uint flags) {
         DestroyString(self);
         if ((flags & 1U) != (0U)) {
-            delete((void*)self);
+            delete(self);
         }
         return self;
     }
@@ -1336,15 +1334,13 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe nint AllocMatrixData(int nRow, int nCol) {
         Ixtador.MatrixData* matData;
-        nint mem;
         matData = (Ixtador.MatrixData*)malloc((uint)((nRow * nCol) * 8 + 16));
         if (matData != null) {
             *(int*)matData = nRow;
             *(int*)(((nint)matData) + 4) = nCol;
             *(nint*)(((nint)matData) + 8) = (nint)matData + 16;
         }
-        mem = new IntPtr((void*)matData);
-        return mem;
+        return (nint)matData;
     }
 
     /// <summary>
@@ -1353,8 +1349,7 @@ internal partial class Module1 {
     /// </summary>
     internal static unsafe void FreeMatrixData(ref nint mem) {
         free((void*)mem);
-        nint intPtrValue = new nint();
-        mem = intPtrValue;
+        mem = 0;
     }
 
     internal static unsafe int GetMatrixElementCount(ref IntPtr mem) {
@@ -1448,21 +1443,14 @@ internal partial class Module1 {
     /// </summary>
     [SecuritySafeCritical]
     internal static unsafe int KeepAliveCallback(void* cookie) {
-        GC.KeepAlive((object)(int.MaxValue));
+        GC.KeepAlive(int.MaxValue);
         return 0;
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     [SecuritySafeCritical]
     internal static bool IsInitializationNeeded() {
-        byte expr;
-        if ((HasProcessPart() && !processPartInitialized) || (HasNativePart() && !nativePartInitialized && __native_startup_state == __enative_startup_state.__eUninitialized)) {
-            expr = 1;
-        }
-        else {
-            expr = 0;
-        }
-        return expr != 0;
+        return (HasProcessPart() && !processPartInitialized) || (HasNativePart() && !nativePartInitialized && __native_startup_state == __enative_startup_state.__eUninitialized);
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
@@ -1701,14 +1689,7 @@ internal partial class Module1 {
     [DebuggerStepThrough]
     [SecuritySafeCritical]
     internal static bool IsLockCreated() {
-        byte expr;
-        if (GetLockTarget() == null) {
-            expr = 0;
-        }
-        else {
-            expr = 1;
-        }
-        return expr != 0;
+        return GetLockTarget() != null;
     }
 
     /// <summary>
@@ -1802,7 +1783,6 @@ internal partial class Module1 {
     /// </summary>
     [SecurityCritical]
     internal static unsafe int _atexit_helper(delegate*<void> func, uint* __pexit_list_size, void*** __ponexitend_e, void*** __ponexitbegin_e) {
-        const bool lockTaken = true;
         void** exitBegin;
         void** exitEnd;
         int bytesInUse;
@@ -1817,7 +1797,7 @@ internal partial class Module1 {
         }
         // A missing lock object makes TryEnterLock return false. Registration then fails with -1
         // instead of touching the table unlocked.
-        if (TryEnterLock() == lockTaken) {
+        if (TryEnterLock()) {
             try {
                 try {
                     exitBegin = (void**)DecodePointer(*__ponexitbegin_e);
@@ -1843,7 +1823,7 @@ internal partial class Module1 {
                             // ReAllocHGlobal can move the block, so both end and begin are rebuilt
                             // from the new address. The end pointer is rebuilt using the byte
                             // offset saved before the call.
-                            newBlock = Marshal.ReAllocHGlobal(new IntPtr((void*)exitBegin), new IntPtr((int)(currentBytes + growBytes)));
+                            newBlock = Marshal.ReAllocHGlobal(new IntPtr(exitBegin), new IntPtr((int)(currentBytes + growBytes)));
                             exitEnd = (void**)((byte*)newBlock.ToPointer() + bytesInUse);
                             exitBegin = (void**)newBlock.ToPointer();
                             currentSize = *__pexit_list_size;
@@ -1863,7 +1843,7 @@ internal partial class Module1 {
                             // bytes and adds the 2 slots of 4 bytes those 8 bytes hold. A second
                             // OutOfMemoryException is caught by the outer handler, which leaves the
                             // table unchanged and returns -1.
-                            newBlock = Marshal.ReAllocHGlobal(new IntPtr((void*)exitBegin), new IntPtr((int)(*__pexit_list_size * 4U + 8U)));
+                            newBlock = Marshal.ReAllocHGlobal(new IntPtr(exitBegin), new IntPtr((int)(*__pexit_list_size * 4U + 8U)));
                             exitEnd = (void**)((byte*)newBlock.ToPointer() + bytesInUse);
                             exitBegin = (void**)newBlock.ToPointer();
                             *__pexit_list_size = *__pexit_list_size + 2U;
@@ -1901,11 +1881,10 @@ internal partial class Module1 {
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static unsafe int _initatexit_m() {
-        const bool lockReady = true;
         int initializationResult;
         IntPtr localTable;
         initializationResult = 0;
-        if (InitLock() == lockReady) {
+        if (InitLock()) {
             // 128 bytes holds 32 four-byte slots, which matches the size of 32 set below. The
             // begin and end pointers are stored encoded and start equal, which means an empty
             // table.
@@ -1925,9 +1904,8 @@ internal partial class Module1 {
     [DebuggerStepThrough]
     [SecurityCritical]
     internal static unsafe int _initatexit_app_domain() {
-        const bool lockReady = true;
         IntPtr localTable;
-        if (InitLock() == lockReady) {
+        if (InitLock()) {
             localTable = Marshal.AllocHGlobal(128);
             __onexitbegin_app_domain = (void**)EncodePointer(localTable.ToPointer());
             __onexitend_app_domain = __onexitbegin_app_domain;
